@@ -1,0 +1,13 @@
+namespace Quran.Shared
+{
+    /// <summary>
+    /// Holds no state or behaviour, so creating one sends nothing.
+    /// </summary>
+    public class SndEmail
+    {
+        public SndEmail()
+        {
+        }
+
+    }
+}

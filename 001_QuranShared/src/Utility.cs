@@ -1,0 +1,9 @@
+namespace Quran.Shared
+{
+    /// <summary>
+    /// Utility
+    /// </summary>
+    public class Utility
+    {
+    }
+}

@@ -1,0 +1,42 @@
+namespace SelveDex.DataBase {
+    using System;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Data.SqlServerCe;
+    using System.Reflection;
+    
+    public class DataObjectPropertyController
+    {
+        /// <summary>
+        /// Copies values from row into the properties of dataClass. Each row j of structureInfo
+        /// holds a PropertyInfo at [j,0] and its Attribute[] at [j,1]. Every attribute must be a
+        /// ColumnAttributes, or the cast throws.
+        /// </summary>
+        public static void SetFields(Object[,] structureInfo, DataRow row, Object dataClass)
+        {
+            for (int j = 0; j <= structureInfo.GetUpperBound(0); j++)
+            {
+                PropertyInfo pInfo = (PropertyInfo)structureInfo[j, 0];
+                Attribute[] attrs = (Attribute[])structureInfo[j, 1];
+                foreach (Attribute attr in attrs)
+                {
+                    SelveDex.DataObjects.Tables.ColumnAttributes dbClmAttr = (SelveDex.DataObjects.Tables.ColumnAttributes)attr;
+                    // Attributes naming a column the row lacks are skipped.
+                    if ((row.Table.Columns.Contains(dbClmAttr.ColumnName)==false))
+                    {
+                        continue;
+                    }
+                    // The first attribute with a non-null value wins. If every mapped column is
+                    // DBNull or missing, the property keeps its current value.
+                    if ((row[dbClmAttr.ColumnName]!= DBNull.Value))
+                    {
+                        // No conversion is done. The column's runtime type must be assignable to
+                        // the property type, or SetValue throws.
+                        pInfo.SetValue(dataClass, row[dbClmAttr.ColumnName], null);
+                        break;
+                    }
+                }
+            }
+        }
+    }
+}

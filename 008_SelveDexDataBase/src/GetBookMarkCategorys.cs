@@ -1,0 +1,23 @@
+namespace SelveDex.DataBase {
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Data.SqlServerCe;
+    
+    /// <summary>
+    /// Both methods are private and only forward to the procedure class of the same name, so
+    /// nothing outside this class can call them.
+    /// </summary>
+    public static class GetBookMarkCategorys
+    {
+        private static object[,] _outputFields = null ;
+        private static DataSet ToDataSet(string connectionString)
+        {
+            return SelveDex.DataBase.Procedures.GetBookMarkCategorys.ToDataSet(connectionString);
+        }
+        private static DataTable ToTable(string connectionString)
+        {
+            return SelveDex.DataBase.Procedures.GetBookMarkCategorys.ToDataTable(connectionString);
+        }
+        
+    }
+}

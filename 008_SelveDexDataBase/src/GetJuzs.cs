@@ -1,0 +1,21 @@
+using System.Data;
+
+namespace SelveDex.DataBase
+{
+/// <summary>
+/// Thin wrapper that lists all juz entries through the procedure layer, as a table or a set.
+/// </summary>
+public static class GetJuzs
+{
+	private static object[,] _outputFields = null;
+	
+	private static DataSet ToDataSet(string connectionString)
+	{
+		return Procedures.GetJuzs.ToDataSet(connectionString);
+	}
+	private static DataTable ToTable(string connectionString)
+	{
+		return Procedures.GetJuzs.ToDataTable(connectionString);
+	}
+}
+}

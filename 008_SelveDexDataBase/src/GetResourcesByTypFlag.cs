@@ -1,0 +1,23 @@
+namespace SelveDex.DataBase {
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Data.SqlServerCe;
+    
+    public static class GetResourcesByTypFlag
+    {
+        /// <summary>
+        /// Both methods are private forwards to the procedure class of the same name. flag and
+        /// resourceTyp pass through unchanged.
+        /// </summary>
+        private static object[,] _outputFields = null ;
+        private static DataSet ToDataSet(string connectionString, bool flag, short resourceTyp)
+        {
+            return SelveDex.DataBase.Procedures.GetResourcesByTypFlag.ToDataSet(connectionString, flag, resourceTyp);
+        }
+        private static DataTable ToTable(string connectionString, bool flag, short resourceTyp)
+        {
+            return SelveDex.DataBase.Procedures.GetResourcesByTypFlag.ToDataTable(connectionString, flag, resourceTyp);
+        }
+        
+    }
+}

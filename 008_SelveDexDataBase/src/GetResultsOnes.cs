@@ -1,0 +1,23 @@
+namespace SelveDex.DataBase {
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Data.SqlServerCe;
+    
+    public static class GetResultsOnes
+    {
+        /// <summary>
+        /// Both methods are private forwards to the procedure class of the same name. Nothing
+        /// outside this class can reach them.
+        /// </summary>
+        private static object[,] _outputFields = null ;
+        private static DataSet ToDataSet(string connectionString, string searchText, short langID)
+        {
+            return SelveDex.DataBase.Procedures.GetResultsOnes.ToDataSet(connectionString, searchText, langID);
+        }
+        private static DataTable ToTable(string connectionString, string searchText, short langID)
+        {
+            return SelveDex.DataBase.Procedures.GetResultsOnes.ToDataTable(connectionString, searchText, langID);
+        }
+        
+    }
+}

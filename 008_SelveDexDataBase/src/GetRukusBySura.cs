@@ -1,0 +1,39 @@
+namespace SelveDex.DataBase
+{
+    using System;
+    using System.Data;
+    using System.Data.SqlTypes;
+    using System.Security.Permissions;
+    using System.Data.SqlClient;
+
+ 
+   /// <summary>
+    /// Wrapper object for the stored procedure GetRukusBySura.
+    /// </summary>
+    public static class GetRukusBySura
+    {
+        #region Private methods
+
+            /// <summary>
+            ///This function executes the stored procedure GetRukusBySura returning the data as a DataSet.
+            /// </summary>
+            private static DataSet ToDataSet(string connectionString, Int16 suraID)
+            {
+                // Both members are private and only forward to Procedures.GetRukusBySura, passing
+                // suraID unchanged.
+                return (Procedures.GetRukusBySura.ToDataSet(connectionString, suraID));
+            }
+            /// <summary>
+            ///This function executes the stored procedure GetRukusBySura returning the data as a DataTable.
+            /// </summary>
+            private static DataTable ToTable(string connectionString, Int16 suraID)
+            {
+                // Returns the same rows as ToDataSet, but as a single table instead of a DataSet.
+                return (Procedures.GetRukusBySura.ToDataTable(connectionString, suraID));
+            }
+        #endregion
+        #region members
+        private static Object[,] _outputFields = null;
+        #endregion
+    }
+}

@@ -1,0 +1,24 @@
+namespace SelveDex.DataBase
+{
+	using System;
+	using System.Data;
+	using System.Data.Common;
+	using SelveDex.DataObjects;
+	using SelveDex.DataObjects.Tables;
+	using SelveDex.DataObjects.Results;
+	using SelveDex.DataBase.Procedures;
+
+	public static class GetSuraByLang
+	{
+		/// <summary>
+		/// This is private, so only this class can reach it. It forwards the arguments unchanged to
+		/// the procedure class of the same name.
+		/// </summary>
+		private static DataTable ToTable(string connectionString, Int16 suraID, Int16 langID)
+		{
+			return SelveDex.DataBase.Procedures.GetSuraByLang.ToDataTable(connectionString, suraID, langID);
+		}
+
+		private static object[,] _outputFields = null;
+	}
+}

@@ -1,0 +1,39 @@
+namespace SelveDex.DataBase
+{
+    using System;
+    using System.Data;
+    using System.Data.SqlTypes;
+    using System.Security.Permissions;
+    using System.Data.SqlClient;
+
+ 
+   /// <summary>
+    /// Wrapper object for the stored procedure GetVersesBySura.
+    /// </summary>
+    public static class GetVersesBySura
+    {
+        #region Private methods
+
+            /// <summary>
+            ///This function executes the stored procedure GetVersesBySura returning the data as a DataSet.
+            /// </summary>
+            private static DataSet ToDataSet(string connectionString, Int16 suraID)
+            {
+                // Both members are private forwarders. The procedures class behind them has no
+                // embedded-database branch, so both reach SQL Server through GetVersesBySura.
+                return (Procedures.GetVersesBySura.ToDataSet(connectionString, suraID));
+            }
+            /// <summary>
+            ///This function executes the stored procedure GetVersesBySura returning the data as a DataTable.
+            /// </summary>
+            private static DataTable ToTable(string connectionString, Int16 suraID)
+            {
+                // Returns the same rows as ToDataSet, but as a single table.
+                return (Procedures.GetVersesBySura.ToDataTable(connectionString, suraID));
+            }
+        #endregion
+        #region members
+        private static Object[,] _outputFields = null;
+        #endregion
+    }
+}

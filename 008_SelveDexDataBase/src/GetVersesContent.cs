@@ -1,0 +1,19 @@
+using System.Data;
+
+namespace SelveDex.DataBase
+{
+/// <summary>
+/// Thin wrapper that forwards a sura and a from/to verse range with a resource ID to the procedure
+/// layer.
+/// </summary>
+public static class GetVersesContent
+{
+	private static object[,] _outputFields = null;
+	
+	private static DataTable ToTable(string connectionString, short sura, short fVer, short tVer, short resourceID)
+	{
+		// The range bounds and the resource ID are passed through unchanged.
+		return Procedures.GetVersesContent.ToDataTable(connectionString,sura,fVer,tVer,resourceID);
+	}
+}
+}

@@ -1,0 +1,131 @@
+namespace SelveDex.DataBase.Procedures {
+    using System;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Data.SqlServerCe;
+    
+    /// <summary>
+    /// Class read data GetMaxBookMarkHistoryID
+    /// </summary>
+    internal static class GetMaxBookMarkHistoryID
+    {
+        /// <summary>
+        /// Returns false only when the connection string contains ".vdb3".
+        /// </summary>
+        private static bool IsServerDataBase(string connectionString) {
+            if ((connectionString.Contains(".vdb3") == true)) {
+                return false;
+            }
+            else {
+                return true;
+            }
+        }
+        
+        
+        private static SqlCeCommand PrepareSQLServerCommandWPF()
+        {
+	        SqlCeCommand cmd = new SqlCeCommand();
+		        cmd.CommandType = CommandType.Text;
+		        // MAX over an empty table still returns one row, with MaxID set to DBNull rather
+		        // than 0. Callers must handle that null.
+		        cmd.CommandText = "SELECT MAX(ID) AS MaxID FROM BookMarkHistory";
+                    return cmd;
+        }
+        /// <summary>
+        /// The server path calls the "GetMaxBookMarkHistoryID" procedure.
+        /// </summary>
+        private static SqlCommand PrepareSQLServerCommand()
+        {
+	        SqlCommand cmd = new SqlCommand();
+		        cmd.CommandType = CommandType.StoredProcedure;
+			    cmd.CommandText = "GetMaxBookMarkHistoryID";
+            
+                		        SqlParameter areturn_valueParam = new SqlParameter();
+                                areturn_valueParam.ParameterName = "@RETURN_VALUE";
+                                areturn_valueParam.SqlDbType = SqlDbType.Int;
+                                areturn_valueParam.Precision = byte.Parse("0");
+                                areturn_valueParam.Size = int.Parse("0");
+                                areturn_valueParam.Scale = byte.Parse("0");
+                                areturn_valueParam.SourceColumn = null;
+                                areturn_valueParam.Direction = ParameterDirection.ReturnValue;
+                                cmd.Parameters.Add(areturn_valueParam);
+                return cmd;
+          }
+         /// <summary>
+         /// The result is the procedure's RETURN status, not a column value. ExecuteNonQuery
+         /// discards any rows the procedure selects.
+         /// </summary>
+         public static int Execute(string connectionString)
+         {
+            int resultValue = 0;
+	            SqlCommand cmd = PrepareSQLServerCommand();
+                using (SqlConnection cn = new SqlConnection())
+                {
+                    cn.ConnectionString = connectionString;
+                    cn.Open();
+                    cmd.Connection = cn;
+
+                    cmd.ExecuteNonQuery();
+                    resultValue = (int)cmd.Parameters["@RETURN_VALUE"].Value;
+                    
+                    cn.Close();
+                }
+            return resultValue;
+         }
+         /// <summary>
+         /// The compact path yields a one-row table with a MaxID column. ".sdf" after position 0
+         /// selects it, and anything else goes to the server.
+         /// </summary>
+         public static DataTable ToDataTable(string connectionString)
+         {
+            DataTable resultValue = new DataTable();
+            if (connectionString.IndexOf(".sdf") > 0)
+                {
+                    SqlCeCommand cmdwpf = PrepareSQLServerCommandWPF();
+                    using (SqlCeConnection cn = new SqlCeConnection(connectionString))
+			        {
+				        cmdwpf.Connection = cn;
+				        using (SqlCeDataAdapter ad = new SqlCeDataAdapter(cmdwpf))
+				        {
+					        ad.Fill(resultValue);
+					        cmdwpf.Dispose();
+				        }
+			        }                   
+                }
+            else
+            {
+           	    SqlCommand cmd = PrepareSQLServerCommand();
+                using (SqlConnection cn = new SqlConnection(connectionString))
+                {
+					cmd.Connection = cn;
+                    using (SqlDataAdapter ad = new SqlDataAdapter(cmd))
+                    {
+                        ad.Fill(resultValue);
+                        cmd.Dispose();
+                    }
+                }
+            }
+            return resultValue;
+         }
+         /// <summary>
+         /// Unlike ToDataTable, this always uses the server path.
+         /// </summary>
+         public static DataSet ToDataSet(string connectionString)
+         {
+            DataSet resultValue = new DataSet();
+            SqlCommand cmd = PrepareSQLServerCommand();
+                using (SqlConnection cn = new SqlConnection(connectionString))
+                {
+					cmd.Connection = cn;
+                    
+                    using (SqlDataAdapter ad = new SqlDataAdapter(cmd))
+                    {
+                        ad.Fill(resultValue);
+                        
+                        cmd.Dispose();
+                    }
+                }
+            return resultValue;
+         }
+    }
+}
