@@ -3,7 +3,7 @@ namespace SelveDex.Config
     #region Namespace Imports
 
     using SelveDex.DataObjects.Authentication;
-    using Quran.Shared.Enums;
+    using static Quran.Shared.Enums;
     #endregion NameSpace Imports
     public class CredentialController
     {

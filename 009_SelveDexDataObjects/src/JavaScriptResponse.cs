@@ -1,6 +1,6 @@
 using System;
 using System.Data.SqlClient;
-using Quran.Shared.Extensions;
+using SelveDex.DataObjects.Tables;
 
 namespace SelveDex.DataObjects
 {

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-using Quran.Shared.Enums;
+using static Quran.Shared.Enums;
 
 using SelveDex.DataObjects.Authentication;
 using SelveDex.DataObjects.Tables;
@@ -9,15 +9,15 @@ namespace SelveDex.DataObjects.Authentication
 {
     /// <summary>
     /// Serializable holder for the runtime environment, database connection string and web service
-    /// endpoint; every field starts as empty or None so an unset value is never null.
+    /// endpoint; every field starts as empty or Unknown so an unset value is never null.
     /// </summary>
     [DataContract]
     public class SystemCredential
     {
         private string _webServiceUrl = string.Empty;
         private string _connectionString = string.Empty;
-        private WebServiceTypes _webServiceType = WebServiceTypes.None;
-        private RuntimeEnvironmentTypes _runtimeEnvironmentType = RuntimeEnvironmentTypes.None;
+        private WebServiceTypes _webServiceType = WebServiceTypes.Unknown;
+        private RuntimeEnvironmentTypes _runtimeEnvironmentType = RuntimeEnvironmentTypes.Unknown;
 
         public SystemCredential() { }
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Runtime.Serialization;
-using Quran.Shared.Extensions;
 using ERR = Quran.ErrorManagement;
 
 namespace SelveDex.DataObjects.Tables

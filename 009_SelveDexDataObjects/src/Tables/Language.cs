@@ -11,7 +11,7 @@ namespace SelveDex.DataObjects.Tables
     /// record dirty and raise change notices only on a real change.
     /// </summary>
     [DataContract]
-    public class Language : QDataBridge.DataObjectBase, System.ComponentModel.INotifyPropertyChanged
+    public class Language : DataObjectBase, System.ComponentModel.INotifyPropertyChanged
     {
         /// <summary>
         /// LanguageID is Int32 here while SuraDetail.LangID is Int16, so copying an ID into LangID

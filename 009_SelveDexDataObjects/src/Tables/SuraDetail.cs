@@ -11,7 +11,7 @@ namespace SelveDex.DataObjects.Tables
     /// changes.
     /// </summary>
     [DataContract]
-    public class SuraDetail : QDataBridge.DataObjectBase, System.ComponentModel.INotifyPropertyChanged
+    public class SuraDetail : DataObjectBase, System.ComponentModel.INotifyPropertyChanged
     {
         /// <summary>
         /// String fields start as "" rather than null, so the getters never hand null to binding on
