@@ -1,7 +1,6 @@
 using SelveDex.DataObjects.Authentication;
 using SelveDex.DataBase;
 using SelveDex.Business.Base;
-using SelveDex.Business.Base.Interfaces;
 
 namespace SelveDex.Business
 {

@@ -5,7 +5,7 @@ using SelveDex.DataObjects.Authentication;
 using SelveDex.DataObjects.Events;
 using SelveDex.DataObjects.Tables;
 
-namespace SelveDex.Business
+namespace SelveDex.Business.Base
 {
     /// <summary>
     /// Credentials are fixed at construction. With the parameterless constructor, both properties

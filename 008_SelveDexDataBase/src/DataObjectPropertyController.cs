@@ -38,5 +38,33 @@ namespace SelveDex.DataBase {
                 }
             }
         }
+
+        /// <summary>
+        /// Builds one record of type T per row of table and fills it with SetFields. The field
+        /// layout comes from DataObjectBase.GetFields on the first record and is kept in the
+        /// caller's outputFields cache for later calls.
+        /// </summary>
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(DataTable table, ref Object[,] outputFields) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            var records = new System.Collections.ObjectModel.ObservableCollection<T>();
+            foreach (DataRow row in table.Rows)
+            {
+                T record = new T();
+                if (outputFields == null)
+                    outputFields = record.GetFields(typeof(T));
+                SetFields(outputFields, row, record);
+                records.Add(record);
+            }
+            return records;
+        }
+
+        /// <summary>
+        /// The record of the first row of table, or null when it has no rows.
+        /// </summary>
+        public static T ToRecord<T>(DataTable table, ref Object[,] outputFields) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            var records = ToList<T>(table, ref outputFields);
+            return records.Count > 0 ? records[0] : null;
+        }
     }
 }

@@ -25,6 +25,10 @@ namespace SelveDex.DataBase
             }
         #endregion
         #region members
+        public static T ToRecord<T>(string connectionString, long juzID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToRecord<T>(ToTable(connectionString, juzID), ref _outputFields);
+        }
         private static Object[,] _outputFields = null;
         #endregion
     }

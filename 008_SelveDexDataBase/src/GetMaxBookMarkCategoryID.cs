@@ -28,6 +28,10 @@ using SelveDex.DataBase.Procedures;
             }
         #endregion
         #region members
+        public static T ToRecord<T>(string connectionString) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToRecord<T>(ToTable(connectionString), ref _outputFields);
+        }
         private static Object[,] _outputFields = null;
         #endregion
     }

@@ -15,6 +15,10 @@ namespace SelveDex.DataBase
             return Procedures.GetMaxBookMarkHistoryID.ToDataTable(connectionString);
         }
 
+        public static T ToRecord<T>(string connectionString) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToRecord<T>(ToTable(connectionString), ref _outputFields);
+        }
         static object[,] _outputFields = null;
     }
 }

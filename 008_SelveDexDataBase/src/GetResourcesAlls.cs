@@ -36,6 +36,10 @@ using SelveDex.DataBase.Procedures;
             }
         #endregion
         #region members
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToList<T>(ToTable(connectionString), ref _outputFields);
+        }
         private static Object[,] _outputFields = null;
         #endregion
     }

@@ -19,6 +19,10 @@ namespace SelveDex.DataBase
             return Procedures.GetResourcesAudios.ToDataTable(connectionString);
         }
 
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToList<T>(ToTable(connectionString), ref _outputFields);
+        }
         static object[,] _outputFields = null;
     }
 }

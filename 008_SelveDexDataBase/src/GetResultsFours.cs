@@ -20,6 +20,10 @@ namespace SelveDex.DataBase
             return Procedures.GetResultsFours.ToDataTable(connectionString, searchText, resoID);
         }
 
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString, System.String searchText, System.Int16 resoID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToList<T>(ToTable(connectionString, searchText, resoID), ref _outputFields);
+        }
         static object[,] _outputFields = null;
     }
 }

@@ -9,6 +9,10 @@ namespace SelveDex.DataBase {
         /// Both methods are private forwards to the procedure class of the same name. Nothing
         /// outside this class can reach them.
         /// </summary>
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString, string searchText, short langID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToList<T>(ToTable(connectionString, searchText, langID), ref _outputFields);
+        }
         private static object[,] _outputFields = null ;
         private static DataSet ToDataSet(string connectionString, string searchText, short langID)
         {

@@ -5,7 +5,6 @@ namespace SelveDex.DataBase
 	using System.Data.Common;
 	using SelveDex.DataObjects;
 	using SelveDex.DataObjects.Tables;
-	using SelveDex.DataObjects.Results;
 	using SelveDex.DataBase.Procedures;
 
 	public static class GetResultsThrees
@@ -24,6 +23,10 @@ namespace SelveDex.DataBase
 			return SelveDex.DataBase.Procedures.GetResultsThrees.ToDataTable(connectionString, searchText, resoID, suraID);
 		}
 
+		public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString, string searchText, Int16 resoID, Int16 suraID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+		{
+			return DataObjectPropertyController.ToList<T>(ToTable(connectionString, searchText, resoID, suraID), ref _outputFields);
+		}
 		private static object[,] _outputFields = null;
 	}
 }

@@ -33,6 +33,10 @@ namespace SelveDex.DataBase
             }
         #endregion
         #region members
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString, Int16 suraID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToList<T>(ToTable(connectionString, suraID), ref _outputFields);
+        }
         private static Object[,] _outputFields = null;
         #endregion
     }

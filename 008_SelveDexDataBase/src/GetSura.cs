@@ -7,6 +7,10 @@ namespace SelveDex.DataBase
 /// </summary>
 public static class GetSura
 {
+	public static T ToRecord<T>(string connectionString, long suraID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+	{
+		return DataObjectPropertyController.ToRecord<T>(ToTable(connectionString, suraID), ref _outputFields);
+	}
 	private static object[,] _outputFields = null;
 	
 	private static DataTable ToTable(string connectionString, long suraID)

@@ -5,7 +5,6 @@ namespace SelveDex.DataBase
 	using System.Data.Common;
 	using SelveDex.DataObjects;
 	using SelveDex.DataObjects.Tables;
-	using SelveDex.DataObjects.Results;
 	using SelveDex.DataBase.Procedures;
 
 	public static class GetSuraByLang
@@ -19,6 +18,10 @@ namespace SelveDex.DataBase
 			return SelveDex.DataBase.Procedures.GetSuraByLang.ToDataTable(connectionString, suraID, langID);
 		}
 
+		public static T ToRecord<T>(string connectionString, Int16 suraID, Int16 langID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+		{
+			return DataObjectPropertyController.ToRecord<T>(ToTable(connectionString, suraID, langID), ref _outputFields);
+		}
 		private static object[,] _outputFields = null;
 	}
 }

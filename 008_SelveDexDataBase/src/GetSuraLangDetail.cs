@@ -28,6 +28,10 @@ using SelveDex.DataBase.Procedures;
             }
         #endregion
         #region members
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString, Int16 suraID, Int16 langID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToList<T>(ToTable(connectionString, suraID, langID), ref _outputFields);
+        }
         private static Object[,] _outputFields = null;
         #endregion
     }

@@ -7,6 +7,10 @@ namespace SelveDex.DataBase
 /// </summary>
 public static class GetSuras
 {
+	public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+	{
+		return DataObjectPropertyController.ToList<T>(ToTable(connectionString), ref _outputFields);
+	}
 	private static object[,] _outputFields = null;
 	
 	private static DataSet ToDataSet(string connectionString)

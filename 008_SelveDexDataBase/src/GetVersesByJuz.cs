@@ -5,7 +5,6 @@ namespace SelveDex.DataBase
 	using System.Data.Common;
 	using SelveDex.DataObjects;
 	using SelveDex.DataObjects.Tables;
-	using SelveDex.DataObjects.Results;
 	using SelveDex.DataBase.Procedures;
 
 	public static class GetVersesByJuz
@@ -24,6 +23,10 @@ namespace SelveDex.DataBase
 			return SelveDex.DataBase.Procedures.GetVersesByJuz.ToDataTable(connectionString, juzID);
 		}
 
+		public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString, Int16 juzID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+		{
+			return DataObjectPropertyController.ToList<T>(ToTable(connectionString, juzID), ref _outputFields);
+		}
 		private static object[,] _outputFields = null;
 	}
 }

@@ -8,6 +8,10 @@ namespace SelveDex.DataBase
 /// </summary>
 public static class GetVersesContent
 {
+	public static System.Collections.ObjectModel.ObservableCollection<T> ToRList<T>(string connectionString, short sura, short fVer, short tVer, short resourceID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+	{
+		return DataObjectPropertyController.ToList<T>(ToTable(connectionString, sura, fVer, tVer, resourceID), ref _outputFields);
+	}
 	private static object[,] _outputFields = null;
 	
 	private static DataTable ToTable(string connectionString, short sura, short fVer, short tVer, short resourceID)

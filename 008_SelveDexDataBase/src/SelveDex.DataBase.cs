@@ -126,6 +126,10 @@ namespace SelveDex.DataBase
         {
             return (DataBase.Procedures.GetResultsTwos.ToDataTable(connectionString, searchText, langID, suraID));
         }
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString, string searchText, short langID, short suraID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToList<T>(ToTable(connectionString, searchText, langID, suraID), ref _outputFields);
+        }
         private static object[,] _outputFields = null;
     }
     /// <summary>
@@ -140,6 +144,10 @@ namespace SelveDex.DataBase
         private static DataTable ToTable(string connectionString)
         {
             return (DataBase.Procedures.GetBugTypes.ToDataTable(connectionString));
+        }
+        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
+        {
+            return DataObjectPropertyController.ToList<T>(ToTable(connectionString), ref _outputFields);
         }
         private static object[,] _outputFields = null;
     }

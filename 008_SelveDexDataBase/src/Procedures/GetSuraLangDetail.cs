@@ -7,7 +7,6 @@ namespace SelveDex.DataBase.Procedures
 	using System.Data.SqlServerCe;  
 	using SelveDex.DataObjects;
 	using SelveDex.DataObjects.Tables;
-	using SelveDex.DataObjects.Results;
 
 	using System.Data.Common;
 

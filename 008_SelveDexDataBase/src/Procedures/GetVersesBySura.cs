@@ -31,6 +31,20 @@ using System.Data.OleDb;
         }
         #endregion
 
+         /// <summary>
+         /// A compact database file runs plain SQL text. suraID is a short, so the text inserted
+         /// into the query is always a whole number.
+         /// </summary>
+         private static SqlCeCommand PrepareSqlCeServerCommandWPF(short suraID)
+        {
+           	SqlCeCommand cmd = new SqlCeCommand();
+            cmd.CommandType = CommandType.Text;
+            // The ORDER BY returns verses in VerseNum order within the chapter. Only the five
+            // listed columns are returned.
+            cmd.CommandText = "SELECT JuzID, SuraID, VerseNum, QtrHizb, RukuNum FROM Verse WHERE SuraID = " + suraID + " ORDER BY SuraID, VerseNum";
+                    
+                    return cmd;
+         }
        
         #region Original Functions
 
@@ -39,8 +53,8 @@ using System.Data.OleDb;
         /// </summary>
         private static SqlCommand PrepareSQLServerCommand(Int16 suraID)
         {
-            // There is no embedded-database branch here. Every method sends the GetVersesBySura
-            // procedure over SqlConnection, whatever the connection string.
+            // Execute and ToDataSet send the GetVersesBySura procedure over SqlConnection, whatever
+            // the connection string; ToDataTable queries a compact file directly.
             SqlCommand sqlCommand = new SqlCommand ();
            
             sqlCommand.CommandType = System.Data.CommandType.StoredProcedure;
@@ -113,6 +127,23 @@ using System.Data.OleDb;
         public static DataTable ToDataTable(string connectionString, Int16 suraID)
         {
             DataTable result = new DataTable();
+            // The connection string picks the engine. ".sdf" found after position 0 selects the
+            // compact file, as in "Data Source=quran.sdf". Anything else, including a string that
+            // starts with ".sdf", goes to the server.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                SqlCeCommand cmdwpf = PrepareSqlCeServerCommandWPF(suraID);
+                using (SqlCeConnection cn = new SqlCeConnection(connectionString))
+                {
+                    cmdwpf.Connection = cn;
+                    using (SqlCeDataAdapter ad = new SqlCeDataAdapter(cmdwpf))
+                    {
+                        ad.Fill(result);
+                        cmdwpf.Dispose();
+                    }
+                }
+                return result;
+            }
             // The adapter opens the closed connection for the fill and closes it again, so no
             // explicit Open is needed.
             SqlCommand sqlCommand = PrepareSQLServerCommand(suraID);

@@ -144,5 +144,47 @@ using System.Data.OleDb;
             }
             return result;
         }
+         /// <summary>
+         /// SqlDataAdapter.Fill opens the closed connection itself and closes it again afterwards,
+         /// so Open is not called here. Only the first result set lands in the table.
+         /// </summary>
+         public static DataTable ToDataTable(string connectionString, long customerID, string firstName, string lastName)
+         {
+            DataTable resultValue = new DataTable();
+            SqlCommand cmd = PrepareSQLServerCommand(customerID, firstName, lastName);
+                using (SqlConnection cn = new SqlConnection(connectionString))
+                {
+					cmd.Connection = cn;
+                    
+                    using (SqlDataAdapter ad = new SqlDataAdapter(cmd))
+                    {
+                        ad.Fill(resultValue);
+                        
+                        cmd.Dispose();
+                    }
+                }
+            return resultValue;
+         }
+         /// <summary>
+         /// Each result set of the procedure becomes its own table in the DataSet (Table, Table1,
+         /// ...).
+         /// </summary>
+         public static DataSet ToDataSet(string connectionString, long customerID, string firstName, string lastName)
+         {
+            DataSet resultValue = new DataSet();
+            SqlCommand cmd = PrepareSQLServerCommand(customerID, firstName, lastName);
+                using (SqlConnection cn = new SqlConnection(connectionString))
+                {
+					cmd.Connection = cn;
+                    
+                    using (SqlDataAdapter ad = new SqlDataAdapter(cmd))
+                    {
+                        ad.Fill(resultValue);
+                        
+                        cmd.Dispose();
+                    }
+                }
+            return resultValue;
+         }
     }
 }
