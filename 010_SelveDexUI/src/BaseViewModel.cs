@@ -104,6 +104,24 @@ namespace SelveDex.UI
         }
 
         /// <summary>
+        /// Call this method prior to loading any data, naming only the status message; eventArgs
+        /// may be DataEventArgs&lt;T&gt;.NoAction.
+        /// </summary>
+        protected void OnDataLoading<T>(object sender, string statusMessage, DataEventArgs<T> eventArgs = null) where T : DataObjectBase
+        {
+            HourGlass(true);
+            RaiseEvent(sender, null, statusMessage, true, eventArgs);
+        }
+
+        /// <summary>
+        /// Call this method prior to saving any data, naming only the status message
+        /// </summary>
+        protected void OnDataSaving<T>(object sender, string statusMessage) where T : DataObjectBase
+        {
+            OnDataSaving<T>(sender, null, statusMessage, true);
+        }
+
+        /// <summary>
         /// Call this method prior to saving any data
         /// </summary>
         protected void OnDataSaving<T>(object sender, EventHandler<DataEventArgs<T>> eventHandler) where T : DataObjectBase
@@ -175,6 +193,22 @@ namespace SelveDex.UI
             RaiseEvent(sender, eventHandler, statusMessage, appendTimeStamp, eventArgs);
         }
         
+        /// <summary>
+        /// Call this method after all the data has been loaded, naming only the status message
+        /// </summary>
+        protected void OnDataLoaded<T>(object sender, string statusMessage, DataEventArgs<T> eventArgs, bool appendTimeStamp) where T : DataObjectBase
+        {
+            OnDataLoaded<T>(sender, null, eventArgs, statusMessage, appendTimeStamp);
+        }
+
+        /// <summary>
+        /// Call this method after all the data has been saved, naming only the status message
+        /// </summary>
+        protected void OnDataSaved<T>(object sender, string statusMessage, DataEventArgs<T> eventArgs, bool appendTimeStamp) where T : DataObjectBase
+        {
+            OnDataSaved<T>(sender, null, eventArgs, statusMessage, appendTimeStamp);
+        }
+
         /// <summary>
         /// Call this method after all the data has been saved
         /// </summary>

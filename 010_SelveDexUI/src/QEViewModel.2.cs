@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using SelveDex.DataObjects.Tables;
 using SelveDex.Business.Interfaces;
-using SelveDex.DataObjects.EntityCollection;
 using SelveDex.DataObjects.Events;
 
 namespace SelveDex.UI

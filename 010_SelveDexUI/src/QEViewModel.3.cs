@@ -31,8 +31,6 @@ namespace SelveDex.UI
         new public event EventHandler<DataEventArgs<Ruku>> RukusLoading;
         new public event EventHandler<DataEventArgs<Ruku>> RukusLoaded;
         
-        new public event EventHandler<DataEventArgs<Sura>> SuraLoading;
-        new public event EventHandler<DataEventArgs<Sura>> SuraLoaded;
         new public event EventHandler<DataEventArgs<Sura>> SurasLoading;
         new public event EventHandler<DataEventArgs<Sura>> SurasLoaded;
         

@@ -92,6 +92,11 @@ namespace SelveDex.UI
             // GetSurasCompleted further down. Which control gets filled depends on the state the
             // caller set before the request, through Gpurpose, PcmbGen and PlstGen.
             SuraDomain.GetSurasByLangCompleted += (EventHandler<DataEventArgs<Sura>>)OnSurasLoaded;
+            SuraDomain.GetSuraCompleted += (EventHandler<DataEventArgs<Sura>>)OnSuraLoaded;
+            #endregion
+            #region Customer
+            Business.Customer.GetCustomerCompleted += (EventHandler<DataEventArgs<Customer>>)OnCustomerLoaded;
+            Business.Customer.SaveCustomerCompleted += (EventHandler<DataEventArgs<Customer>>)OnCustomerSaved;
             #endregion
             #region Ruku
 

@@ -5,8 +5,6 @@ namespace SelveDex.UI
     using SelveDex.UI;
     using SelveDex.Business;
     using SelveDex.DataObjects.Events;
-    using SelveDex.DataObjects.Filters;
-    using SelveDex.DataObjects.Results;
     using SelveDex.DataObjects.Tables;
     using Quran.ErrorManagement;
 

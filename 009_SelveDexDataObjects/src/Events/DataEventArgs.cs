@@ -14,6 +14,11 @@ namespace SelveDex.DataObjects.Events
 		public ObservableCollection<T> Items { get { return _items; } set { _items = value; } }
 
 		/// <summary>
+		/// Successful arguments with no record, for a step that has no result yet.
+		/// </summary>
+		public static readonly DataEventArgs<T> NoAction = new DataEventArgs<T>();
+
+		/// <summary>
 		/// Success constructors set OperationSuccessful to true explicitly; the failure
 		/// constructors leave that to BaseEventArgs.
 		/// </summary>
