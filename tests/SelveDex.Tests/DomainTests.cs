@@ -25,7 +25,8 @@ INSERT INTO [Language] VALUES (1, 'English', 'English', 'LTR', 'Arial'), (2, 'Ur
 INSERT INTO SuraDetail VALUES (0, 1, 'Sura'), (1, 1, 'The Opening'), (2, 1, 'The Cow'), (1, 2, 'Al-Fatiha'), (2, 2, 'Al-Baqarah');
 INSERT INTO Verse VALUES (1, 1, 1, 1, 1, 1), (2, 1, 2, 1, 1, 1), (3, 1, 3, 1, 1, 1), (8, 2, 1, 2, 1, 1), (9, 2, 2, 2, 1, 2), (10, 2, 3, 3, 2, 5);
 INSERT INTO [Resource] VALUES (1, 1, 1, 'English translation', 0, 2, 1, 1, 0, 0), (2, 2, 1, 'Urdu translation', 0, 1, 1, 1, 0, 0),
-  (3, 1, 2, 'Recitation', 1, 3, 1, 1, 0, 0), (4, 1, 1, 'Withdrawn translation', 0, 4, 0, 1, 0, 0);
+  (3, 1, 2, 'Recitation', 1, 3, 1, 1, 0, 0), (4, 1, 1, 'Withdrawn translation', 0, 4, 0, 1, 0, 0), (5, 1, 2, 'Arabic recitation', 1, 5, 1, 1, 0, 0),
+  (6, 1, 2, 'Withdrawn recitation', 1, 6, 0, 1, 0, 0);
 INSERT INTO VerseResources VALUES (1, 1, 1, 'In the name of God'), (2, 2, 1, 'Praise be to God, Lord of the worlds'), (3, 3, 1, 'The Merciful'),
   (4, 1, 2, 'Urdu one'), (5, 8, 1, 'Alif Lam Mim'), (6, 9, 1, 'This is the Book, a guidance from God'), (7, 10, 4, 'God withdrawn');
 INSERT INTO Juz VALUES (2, 'Sayaqul', 10), (1, 'Alif Lam Mim', 1);
@@ -177,7 +178,7 @@ INSERT INTO BookMarkHistory VALUES (1, 'Opening', '1:1', 1, '2026-01-02 10:00:00
         public void AudioResourcesAreTheRecitations()
         {
             var e = Succeeds<Resource>(h => Resource.GetResourcesAudiosCompleted = h, () => Resource.GetResourcesAudiosAsync());
-            Assert.Equal("Recitation", Assert.Single(e.Items).ResourceName);
+            Assert.Equal(new[] { "Arabic recitation", "Recitation" }, e.Items.Select(r => r.ResourceName));
         }
 
         [Fact]

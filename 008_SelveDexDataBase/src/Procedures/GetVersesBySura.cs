@@ -19,7 +19,7 @@ using System.Data.OleDb;
 
         /// <summary>
         /// Returns true unless the connection string contains ".vdb3". Nothing in this class
-        /// branches on the kind of database.
+        /// calls it; ToDataTable picks the kind of database by ".sdf".
         /// </summary>
         private static bool IsServerDataBase(string connectionString)
         {
