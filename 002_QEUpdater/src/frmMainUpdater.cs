@@ -90,6 +90,7 @@ namespace QEUpdater
                         tslInformation.Append(webContent);
                     }
                 } while (download_Size > 0);
+                webResponse.Close();
 
                 return tslInformation.ToString();
             }
@@ -151,7 +152,12 @@ namespace QEUpdater
 
                 string webcontent = Web_Request();
                 if (webcontent == "")
+                {
+                    // The update server could not be reached: start the installed program.
+                    System.Diagnostics.Process.Start(cur_folder + "\\SelveDexDesktop.exe");
+                    Application.Exit();
                     return;
+                }
 
                 webcontent = webcontent.Replace("<SelveDexDesktop>", "");
                 webcontent = webcontent.Replace("</SelveDexDesktop>", "");
@@ -364,6 +370,7 @@ namespace QEUpdater
                     if (files_dest[i_dwon].IndexOf("OS_Fonts") >= 0)
                     {
                         strPath += "\\OS_Fonts";
+                        new System.IO.DirectoryInfo(strPath).Create();
                     }
                     else
                         if (files_dest[i_dwon].IndexOf("Root_") >= 0)
@@ -392,7 +399,8 @@ namespace QEUpdater
 
 
                     int bytesSize = 0;
-                    byte[] downBuffer = new byte[fileSize];
+                    // Without a content length (chunked transfer) fileSize is -1.
+                    byte[] downBuffer = new byte[fileSize < 0 ? 8192 : fileSize];
 
                     while ((bytesSize = webResponse.GetResponseStream().Read(downBuffer, 0, downBuffer.Length)) > 0)
                     {
@@ -406,8 +414,12 @@ namespace QEUpdater
                 }
                 catch (WebException ex)
                 {
+                    if (strLocal != null) strLocal.Close();
+                    if (webResponse != null) webResponse.Close();
                     MessageBox.Show(ex.Message.ToString());
-                    Application.ExitThread();
+                    // Nothing is put in place when a file is missing.
+                    Application.Exit();
+                    return;
                 }
                 i_dwon++;
             }
@@ -430,9 +442,9 @@ namespace QEUpdater
                         System.IO.FileInfo currentFontFile = new System.IO.FileInfo(System.Environment.GetFolderPath(Environment.SpecialFolder.Fonts) +"\\" + files_list[ii]);
 
                         if (!currentFontFile.Exists)
-                            OldFile.MoveTo(cur_folder + files_list[ii]);
+                            OldFile.MoveTo(currentFontFile.FullName);
                         else
-                            OldFile.Replace(cur_folder + files_list[ii], app_folder + "version " + new_version + "\\OS_Fonts\\old_" + files_list[ii], true);
+                            OldFile.Replace(currentFontFile.FullName, app_folder + "version " + new_version + "\\OS_Fonts\\old_" + files_list[ii], true);
                     }
                     else
                         if (files_dest[ii].IndexOf("Root_") >= 0)

@@ -93,12 +93,20 @@ namespace SelveDex.DataBase
                 return (returnValue);
             }
             /// <summary>
-            /// Unlike ToDataTable, this always calls the server stored procedure, whatever the
-            /// connection string names.
+            /// Like ToDataTable, a compact file takes the compact query; any other connection
+            /// string calls the server stored procedure.
             /// </summary>
             public static System.Data.DataSet ToDataSet(string connectionString)
             {
                 System.Data.DataSet returnValue = new System.Data.DataSet();
+                // A compact database file is read by the compact query of ToDataTable.
+                if (connectionString.IndexOf(".sdf") > 0)
+                {
+                    System.Data.DataTable compactTable = ToDataTable(connectionString);
+                    compactTable.TableName = "Table";
+                    returnValue.Tables.Add(compactTable);
+                    return returnValue;
+                }
                 System.Data.SqlClient.SqlCommand cmd = PrepareSQLServerCommand();
                 using (System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection(connectionString))
                 {

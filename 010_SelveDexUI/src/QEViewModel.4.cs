@@ -593,9 +593,9 @@ namespace SelveDex.UI
             SubmitButtonEnabled = false;
             OnDataLoading<BookMarkCategory>(null, "MaxBookMarkCategoryID");
             Business.BookMarkCategory.GetMaxBookMarkCategoryIDAsync();
-            // The request is only started here and has not completed when this line runs, so the
-            // value returned is whatever GL_MaxBookMarkCategoryID held before this call. The ID
-            // from this request is available only once OnMaxBookMarkCategoryIDLoaded has run.
+            // The domain raises the completed event before GetMaxBookMarkCategoryIDAsync returns,
+            // so OnMaxBookMarkCategoryIDLoaded has already stored this request's ID; on a failure
+            // the value from before this call stays.
             return GL_MaxBookMarkCategoryID;
         }
 

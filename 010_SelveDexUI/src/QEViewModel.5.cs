@@ -37,9 +37,9 @@ namespace SelveDex.UI
         {
             SubmitButtonEnabled = false;
             base.OnDataLoading<BookMarkHistory>(null, "Loading data", DataEventArgs<BookMarkHistory>.NoAction);
-            // The request is asynchronous, so the value returned here is whatever
-            // GL_MaxBookMarkHistoryID held when this call was made. OnMaxBookMarkHistoryIDLoaded
-            // updates that field later, when the reply arrives.
+            // The domain raises the completed event before GetMaxBookMarkHistoryIDAsync returns, so
+            // OnMaxBookMarkHistoryIDLoaded has already stored this request's ID in
+            // GL_MaxBookMarkHistoryID; on a failure the value from before this call stays.
             Business.BookMarkHistory.GetMaxBookMarkHistoryIDAsync();
             return GL_MaxBookMarkHistoryID;
         }

@@ -88,6 +88,11 @@ namespace System.Data.SqlServerCe
             return Add(new SqlCeParameter { ParameterName = parameterName, Value = value });
         }
 
+        public bool Contains(string parameterName)
+        {
+            return _items.Exists(p => p.ParameterName == parameterName);
+        }
+
         public SqlCeParameter this[string parameterName]
         {
             get

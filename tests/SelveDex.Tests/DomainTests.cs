@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Microsoft.Data.Sqlite;
+using Quran.ErrorManagement;
 using SelveDex.Business;
 using SelveDex.Business.Interfaces;
 using SelveDex.Config;
@@ -144,10 +145,10 @@ INSERT INTO BookMarkHistory VALUES (1, 'Opening', '1:1', 1, '2026-01-02 10:00:00
         }
 
         [Fact]
-        public void VersesByHizbStartAtThatQuarter()
+        public void VersesByHizbAreThatQuartersVersesInSuraOrder()
         {
-            var e = Succeeds<Verse>(h => Verse.GetVersesByHizbCompleted = h, () => Verse.GetVersesByHizbAsync(2));
-            Assert.Equal(new[] { "2:2", "2:3" }, e.Items.Select(v => v.SuraID + ":" + v.VerseNum));
+            var e = Succeeds<Verse>(h => Verse.GetVersesByHizbCompleted = h, () => Verse.GetVersesByHizbAsync(1));
+            Assert.Equal(new[] { "1:1", "1:2", "1:3", "2:1" }, e.Items.Select(v => v.SuraID + ":" + v.VerseNum));
         }
 
         [Fact]
@@ -310,6 +311,9 @@ INSERT INTO BookMarkHistory VALUES (1, 'Opening', '1:1', 1, '2026-01-02 10:00:00
             Assert.False(e.OperationSuccessful);
             Assert.Same(record, e.Item);
             Assert.Equal(new[] { "Title is required.", "MaxID is required." }, e.RuleExceptions.Select(r => r.Message));
+            // A record is checked by its own columns, whichever data object's ValidateSave is called.
+            var rules = Assert.Throws<RuleException>(() => record.ValidateSave(new BookMarkHistory { ID = 4, Title = "Throne" }));
+            Assert.Contains("Category is required.", rules.RuleExceptions.Select(r => r.Message));
         }
 
         [Fact]

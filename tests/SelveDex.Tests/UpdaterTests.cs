@@ -41,12 +41,25 @@ namespace SelveDex.Tests
                    "  <contain name=\"url\" info=\"http://127.0.0.1:" + _port + "/\" />\n" + rest + "</SelveDexDesktop>\n";
         }
 
-        private void ServeVersion(string version)
+        private static string FileEntry(string name, string destination)
+        {
+            return "  <contain name=\"file\" info=\"" + name + "\" modifiedDate=\"14-2026-12-1-0-0\" size=\"3\" destination=\"" + destination + "\" Executable=\"false\" />\n";
+        }
+
+        /// <summary>
+        /// Serves the server folder; without a content length the way a chunked reply comes.
+        /// </summary>
+        private void ServeVersion(string version, string files = null, bool contentLength = true)
         {
             File.WriteAllText(Path.Combine(_server, "ServerApplicationManifest.xml"), Manifest(version,
-                "  <contain name=\"db\" allow=\"false\" />\n" +
-                "  <contain name=\"file\" info=\"ReadMe.txt\" modifiedDate=\"14-2026-12-1-0-0\" size=\"3\" destination=\"App\" Executable=\"false\" />\n"));
-            _http = Process.Start(new ProcessStartInfo("python3", "-m http.server " + _port + " --bind 127.0.0.1 --directory \"" + _server + "\"") { UseShellExecute = false });
+                "  <contain name=\"db\" allow=\"false\" />\n" + (files ?? FileEntry("ReadMe.txt", "App"))));
+            string script = Path.Combine(_root, "serve.py");
+            File.WriteAllText(script, "import http.server, sys\n" +
+                "class H(http.server.SimpleHTTPRequestHandler):\n" +
+                "    def send_header(self, k, v):\n" +
+                "        if k != 'Content-Length' or sys.argv[2] == 'length': super().send_header(k, v)\n" +
+                "http.server.test(H, port=int(sys.argv[1]), bind='127.0.0.1')\n");
+            _http = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" " + _port + (contentLength ? " length" : " none")) { UseShellExecute = false, WorkingDirectory = _server });
             for (int i = 0; i < 100; i++)
             {
                 try { using (new TcpClient("127.0.0.1", _port)) return; }
@@ -54,7 +67,10 @@ namespace SelveDex.Tests
             }
         }
 
-        private void RunUpdater()
+        /// <summary>
+        /// Runs the updater to its end; with answerMessages, Return answers each message box.
+        /// </summary>
+        private void RunUpdater(bool answerMessages = false)
         {
             _windowManager = Process.Start(new ProcessStartInfo("openbox") { UseShellExecute = false, RedirectStandardError = true });
             Thread.Sleep(1000);
@@ -64,6 +80,9 @@ namespace SelveDex.Tests
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (var updater = Process.Start(start))
             {
+                for (int i = 0; answerMessages && i < 60 && !updater.WaitForExit(1000); i++)
+                    using (var key = Process.Start(new ProcessStartInfo("xdotool", "key Return") { UseShellExecute = false }))
+                        key.WaitForExit();
                 if (!updater.WaitForExit(90000))
                 {
                     updater.Kill();
@@ -92,6 +111,45 @@ namespace SelveDex.Tests
             RunUpdater();
             Assert.Equal("old", File.ReadAllText(Path.Combine(_app, "ReadMe.txt")));
             Assert.Contains("info=\"1.0.0.10\"", File.ReadAllText(Path.Combine(_app, "ApplicationManifest.xml")));
+            Assert.True(File.Exists(Path.Combine(_app, "SelveDexDesktop.ran")));
+        }
+
+        [Fact]
+        public void FontIsPutInTheFontsFolder()
+        {
+            Directory.CreateDirectory(Path.Combine(_server, "version 1.0.0.11", "OS_Fonts"));
+            File.WriteAllText(Path.Combine(_server, "version 1.0.0.11", "OS_Fonts", "Quran.ttf"), "ttf");
+            Directory.CreateDirectory(Path.Combine(_root, ".fonts"));
+            ServeVersion("1.0.0.11", FileEntry("Quran.ttf", "OS_Fonts"));
+            RunUpdater();
+            Assert.Equal("ttf", File.ReadAllText(Path.Combine(_root, ".fonts", "Quran.ttf")));
+            Assert.False(File.Exists(Path.Combine(_app, "Quran.ttf")));
+            Assert.True(File.Exists(Path.Combine(_app, "SelveDexDesktop.ran")));
+        }
+
+        [Fact]
+        public void FileSentWithoutContentLengthIsDownloaded()
+        {
+            ServeVersion("1.0.0.11", null, false);
+            RunUpdater();
+            Assert.Equal("new", File.ReadAllText(Path.Combine(_app, "ReadMe.txt")));
+            Assert.True(File.Exists(Path.Combine(_app, "SelveDexDesktop.ran")));
+        }
+
+        [Fact]
+        public void FailedDownloadPutsNothingInPlace()
+        {
+            ServeVersion("1.0.0.11", FileEntry("ReadMe.txt", "App") + FileEntry("Missing.txt", "App"));
+            RunUpdater(true);
+            Assert.Equal("old", File.ReadAllText(Path.Combine(_app, "ReadMe.txt")));
+            Assert.Contains("info=\"1.0.0.10\"", File.ReadAllText(Path.Combine(_app, "ApplicationManifest.xml")));
+        }
+
+        [Fact]
+        public void UnreachableServerStartsDesktopStraightAway()
+        {
+            RunUpdater();
+            Assert.Equal("old", File.ReadAllText(Path.Combine(_app, "ReadMe.txt")));
             Assert.True(File.Exists(Path.Combine(_app, "SelveDexDesktop.ran")));
         }
 

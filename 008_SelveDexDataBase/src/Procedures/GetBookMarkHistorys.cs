@@ -108,9 +108,16 @@ namespace SelveDex.DataBase.Procedures
 
         public static DataSet ToDataSet(System.String connectionString)
         {
-            // This method is server only, and each result set becomes its own table in the
-            // DataSet.
+            // On a server, each result set becomes its own table in the DataSet.
             DataSet dataSetResult = new DataSet();
+            // A compact database file is read by the compact query of ToDataTable.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                System.Data.DataTable compactTable = ToDataTable(connectionString);
+                compactTable.TableName = "Table";
+                dataSetResult.Tables.Add(compactTable);
+                return dataSetResult;
+            }
 
             SqlCommand cmd = PrepareSQLServerCommand();
             using (SqlConnection connection = new SqlConnection(connectionString))

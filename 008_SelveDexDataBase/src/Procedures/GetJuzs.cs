@@ -90,7 +90,6 @@ namespace SelveDex.DataBase.Procedures
 		/// <returns>An integer code returned from the procedure</returns>
         public static int Execute(string connectionString)
         {
-            connectionString = "Data Source=Microsoft SQL Server Compact 3.5;Database=D:\\Quran.Inc\\SelveDex\\SelveDex.DataBase\\QuranScript.sdf;Password=<password>";
             var result = 0;
 			var cmd = PrepareSQLServerCommand();
 
@@ -100,7 +99,8 @@ namespace SelveDex.DataBase.Procedures
 				conn.Open();
 				cmd.Connection = conn;
 				cmd.ExecuteNonQuery();
-				result = (int) cmd.Parameters["@RETURN_VALUE"].Value;
+				// A text query fills no return value, so it counts as status 0.
+				result = cmd.Parameters["@RETURN_VALUE"].Value as int? ?? 0;
 				conn.Close();
 			}
 
@@ -157,8 +157,16 @@ namespace SelveDex.DataBase.Procedures
 		/// <returns>A System.Data.DataSet filled with the results of the stored procedure or query.</returns>
 		public static DataSet ToDataSet(string connectionString)
 		{
-			// Unlike ToDataTable, this method has no compact path and always uses SqlConnection.
+			// A compact database file is read by the compact query of ToDataTable; any other
+			// connection string uses SqlConnection.
 			var returnValue = new DataSet();
+			if (connectionString.IndexOf(".sdf") > 0)
+			{
+				System.Data.DataTable compactTable = ToDataTable(connectionString);
+				compactTable.TableName = "Table";
+				returnValue.Tables.Add(compactTable);
+				return returnValue;
+			}
 
 			var cmd = PrepareSQLServerCommand();
 

@@ -108,11 +108,19 @@ namespace SelveDex.DataBase.Procedures {
             return resultValue;
          }
          /// <summary>
-         /// Unlike ToDataTable, this always uses the server path.
+         /// Like ToDataTable, a compact file takes the compact query and anything else the server.
          /// </summary>
          public static DataSet ToDataSet(string connectionString)
          {
             DataSet resultValue = new DataSet();
+            // A compact database file is read by the compact query of ToDataTable.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                System.Data.DataTable compactTable = ToDataTable(connectionString);
+                compactTable.TableName = "Table";
+                resultValue.Tables.Add(compactTable);
+                return resultValue;
+            }
             SqlCommand cmd = PrepareSQLServerCommand();
                 using (SqlConnection cn = new SqlConnection(connectionString))
                 {

@@ -181,8 +181,15 @@ namespace SelveDex.DataBase.Procedures
         public static System.Data.DataSet ToDataSet(string connectionString, bool flag, short resourceTyp)
         {
             var dataSet = new System.Data.DataSet();
-            // ToDataSet always calls the stored procedure, even for a compact file connection
-            // string.
+            // A compact database file is read by the compact query of ToDataTable.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                System.Data.DataTable compactTable = ToDataTable(connectionString, flag, resourceTyp);
+                compactTable.TableName = "Table";
+                dataSet.Tables.Add(compactTable);
+                return dataSet;
+            }
+            // Any other connection string calls the stored procedure.
             System.Data.SqlClient.SqlCommand sqlCommand = PrepareSQLServerCommand(flag, resourceTyp);
             using (var sqlConnection = new System.Data.SqlClient.SqlConnection(connectionString))
             {

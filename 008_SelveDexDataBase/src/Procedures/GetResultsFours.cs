@@ -143,11 +143,19 @@ internal static class GetResultsFours
 	}	
 
 	/// <summary>
-	/// Server-only variant that returns every result set from the search procedure.
+	/// Returns every result set from the search procedure, or the compact query's rows.
 	/// </summary>
 	public static System.Data.DataSet ToDataSet(string connectionString, String searchText, Int16 resoID)
 	{
 		System.Data.DataSet resultSet = new System.Data.DataSet();
+		// A compact database file is read by the compact query of ToDataTable.
+		if (connectionString.IndexOf(".sdf") > 0)
+		{
+			System.Data.DataTable compactTable = ToDataTable(connectionString, searchText, resoID);
+			compactTable.TableName = "Table";
+			resultSet.Tables.Add(compactTable);
+			return resultSet;
+		}
 
 		SqlCommand command;
 		command = PrepareSQLServerCommand(searchText, resoID);

@@ -204,8 +204,15 @@ using System.Data.OleDb;
         public static DataSet ToDataSet(string connectionString, string searchText, short langID)
         {
             DataSet result = new DataSet();
-            // Unlike ToDataTable, this always calls the server procedure, even for an ".sdf"
-            // connection string.
+            // A compact database file is read by the compact query of ToDataTable.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                System.Data.DataTable compactTable = ToDataTable(connectionString, searchText, langID);
+                compactTable.TableName = "Table";
+                result.Tables.Add(compactTable);
+                return result;
+            }
+            // Any other connection string calls the server procedure.
             SqlCommand sqlCommand = PrepareSQLServerCommand(searchText, langID);
             
             using(SqlConnection sqlConnection = new SqlConnection(connectionString))

@@ -217,7 +217,15 @@ namespace SelveDex.DataBase.Procedures
         public static System.Data.DataSet ToDataSet(string connectionString, string searchText, short langID, short suraID)
         {
             var dataSet = new System.Data.DataSet();
-            // ToDataSet always calls the stored procedure, whatever the connection string names.
+            // A compact database file is read by the compact query of ToDataTable.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                System.Data.DataTable compactTable = ToDataTable(connectionString, searchText, langID, suraID);
+                compactTable.TableName = "Table";
+                dataSet.Tables.Add(compactTable);
+                return dataSet;
+            }
+            // Any other connection string calls the stored procedure.
             System.Data.SqlClient.SqlCommand sqlCommand = PrepareSQLServerCommand(searchText, langID, suraID);
             using (var sqlConnection = new System.Data.SqlClient.SqlConnection(connectionString))
             {

@@ -123,9 +123,17 @@ namespace SelveDex.DataBase.Procedures
 
         public static DataSet ToDataSet(System.String connectionString, System.Int16 suraID)
         {
-            // This method is server only, even for an .sdf connection string. Each result set the
-            // procedure returns becomes its own table in the DataSet.
+            // On a server, each result set the procedure returns becomes its own table in the
+            // DataSet.
             DataSet dataSetResult = new DataSet();
+            // A compact database file is read by the compact query of ToDataTable.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                System.Data.DataTable compactTable = ToDataTable(connectionString, suraID);
+                compactTable.TableName = "Table";
+                dataSetResult.Tables.Add(compactTable);
+                return dataSetResult;
+            }
 
             SqlCommand cmd = PrepareSQLServerCommand(suraID);
             using (SqlConnection connection = new SqlConnection(connectionString))

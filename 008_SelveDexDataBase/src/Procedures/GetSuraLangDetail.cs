@@ -213,8 +213,16 @@ namespace SelveDex.DataBase.Procedures
 		public static DataSet ToDataSet(string connectionString, Int16 suraID, Int16 langID)
 		{
 			var returnValue = new DataSet();
+			// A compact database file is read by the compact query of ToDataTable.
+			if (connectionString.IndexOf(".sdf") > 0)
+			{
+				System.Data.DataTable compactTable = ToDataTable(connectionString, suraID, langID);
+				compactTable.TableName = "Table";
+				returnValue.Tables.Add(compactTable);
+				return returnValue;
+			}
 
-			// Unlike ToDataTable, this method has no compact path and always uses SqlConnection.
+			// Any other connection string uses SqlConnection.
 			var cmd = PrepareSQLServerCommand(suraID, langID);
 
 			using (var dbConn = new SqlConnection(connectionString))

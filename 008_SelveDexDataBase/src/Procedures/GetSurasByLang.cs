@@ -59,7 +59,8 @@ namespace SelveDex.DataBase.Procedures {
 			            cn.Open();
 			            cmdwpf.Connection = cn;
 			            cmdwpf.ExecuteNonQuery();
-			            resultValue = (int)cmdwpf.Parameters["@RETURN_VALUE"].Value;
+			            // The text query has no return value parameter, so its status is 0.
+			            resultValue = cmdwpf.Parameters.Contains("@RETURN_VALUE") ? (int)cmdwpf.Parameters["@RETURN_VALUE"].Value : 0;
 			            cn.Close();
 		            }
             return resultValue;

@@ -35,9 +35,8 @@ using System.Data.OleDb;
         #region WPF functions
         /// <summary>
         /// Embedded-database query. The short hizb is written into the SQL text as a decimal
-        /// literal, so 5 gives "Qtrhizb &gt;= 5". It returns every verse from that quarter onward,
-        /// not just one: hizb 5 yields Qtrhizb 5, 6, 7 and so on, ordered by quarter and then verse
-        /// number.
+        /// literal, so 5 gives "Qtrhizb = 5". It returns the verses of that quarter, in sura and
+        /// then verse order, as a quarter can span suras.
         /// </summary>
         private static SqlCeCommand PrepareSqlCeServerCommandWPF(short hizb)
         {
@@ -45,7 +44,7 @@ using System.Data.OleDb;
            
             sqlCommand.CommandType = System.Data.CommandType.Text;
            
-            sqlCommand.CommandText = "SELECT JuzID, SuraID, Qtrhizb, RukuNum, VerseNum FROM Verse WHERE Qtrhizb >= " + hizb + " ORDER BY QtrHizb, VerseNum";
+            sqlCommand.CommandText = "SELECT JuzID, SuraID, Qtrhizb, RukuNum, VerseNum FROM Verse WHERE Qtrhizb = " + hizb + " ORDER BY QtrHizb, SuraID, VerseNum";
 
             return sqlCommand;
         }
@@ -176,8 +175,15 @@ using System.Data.OleDb;
         public static DataSet ToDataSet(string connectionString, short hizb)
         {
             DataSet result = new DataSet();
-            // Unlike ToDataTable, this always calls the server procedure, even for an ".sdf"
-            // connection string.
+            // A compact database file is read by the compact query of ToDataTable.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                System.Data.DataTable compactTable = ToDataTable(connectionString, hizb);
+                compactTable.TableName = "Table";
+                result.Tables.Add(compactTable);
+                return result;
+            }
+            // Any other connection string calls the server procedure.
             SqlCommand sqlCommand = PrepareSQLServerCommand(hizb);
             
             using(SqlConnection sqlConnection = new SqlConnection(connectionString))

@@ -130,11 +130,19 @@ internal static class GetVersesByJuz
 	}	
 
 	/// <summary>
-	/// Server-only variant that returns every result set from the procedure.
+	/// Returns every result set from the procedure, or the compact query's rows.
 	/// </summary>
 	public static System.Data.DataSet ToDataSet(string connectionString, Int16 juzID)
 	{
 		System.Data.DataSet resultSet = new System.Data.DataSet();
+		// A compact database file is read by the compact query of ToDataTable.
+		if (connectionString.IndexOf(".sdf") > 0)
+		{
+			System.Data.DataTable compactTable = ToDataTable(connectionString, juzID);
+			compactTable.TableName = "Table";
+			resultSet.Tables.Add(compactTable);
+			return resultSet;
+		}
 
 		SqlCommand command;
 		command = PrepareSQLServerCommand(juzID);

@@ -53,8 +53,8 @@ using System.Data.OleDb;
         /// </summary>
         private static SqlCommand PrepareSQLServerCommand(Int16 suraID)
         {
-            // Execute and ToDataSet send the GetVersesBySura procedure over SqlConnection, whatever
-            // the connection string; ToDataTable queries a compact file directly.
+            // Execute sends the GetVersesBySura procedure over SqlConnection, whatever the
+            // connection string; ToDataTable and ToDataSet query a compact file directly.
             SqlCommand sqlCommand = new SqlCommand ();
            
             sqlCommand.CommandType = System.Data.CommandType.StoredProcedure;
@@ -168,6 +168,14 @@ using System.Data.OleDb;
         public static DataSet ToDataSet(string connectionString, Int16 suraID)
         {
             DataSet result = new DataSet();
+            // A compact database file is read by the compact query of ToDataTable.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                System.Data.DataTable compactTable = ToDataTable(connectionString, suraID);
+                compactTable.TableName = "Table";
+                result.Tables.Add(compactTable);
+                return result;
+            }
             // Each result set the procedure returns becomes one table in the DataSet.
             SqlCommand sqlCommand = PrepareSQLServerCommand(suraID);
            

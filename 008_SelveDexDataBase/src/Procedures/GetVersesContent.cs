@@ -238,8 +238,15 @@ namespace SelveDex.DataBase.Procedures
         public static System.Data.DataSet ToDataSet(string connectionString, short sura, short fVer, short tVer, short resourceID)
         {
             var dataSet = new System.Data.DataSet();
-            // ToDataSet always uses the stored procedure, even for a compact file connection
-            // string.
+            // A compact database file is read by the compact query of ToDataTable.
+            if (connectionString.IndexOf(".sdf") > 0)
+            {
+                System.Data.DataTable compactTable = ToDataTable(connectionString, sura, fVer, tVer, resourceID);
+                compactTable.TableName = "Table";
+                dataSet.Tables.Add(compactTable);
+                return dataSet;
+            }
+            // Any other connection string uses the stored procedure.
             System.Data.SqlClient.SqlCommand sqlCommand = PrepareSQLServerCommand(sura, fVer, tVer, resourceID);
             using (var sqlConnection = new System.Data.SqlClient.SqlConnection(connectionString))
             {

@@ -13,8 +13,8 @@ public partial class DataObjectBase
     #region --- Members ---
 
     /// <summary>
-    /// Filled lazily by ValidateSave from this instance's runtime type and reused on every later
-    /// call from the same instance.
+    /// Filled lazily by ValidateSave on the record it validates, from that record's runtime type,
+    /// and reused on every later validation of the same record.
     /// </summary>
     private object[,] _properties;
 
@@ -315,14 +315,13 @@ public partial class DataObjectBase
     {
         var returnMessages = new List<string>();
 
-        if (this._properties == null)
+        if (record._properties == null)
         {
-            // The cached fields come from this instance's type, but they are read against record.
-            // So record must be of that type or derived from it, or GetValue throws.
-            this._properties = this.GetFields(this.GetType());
+            // The fields come from the record's own type, whatever type this instance has.
+            record._properties = record.GetFields(record.GetType());
         }
 
-        if (!record.ValidateRequiredProperties(this._properties, returnMessages))
+        if (!record.ValidateRequiredProperties(record._properties, returnMessages))
         {
             var exception = new RuleException();
 

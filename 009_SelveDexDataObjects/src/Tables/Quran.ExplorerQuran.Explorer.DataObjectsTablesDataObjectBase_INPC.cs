@@ -13,8 +13,9 @@ public partial class DataObjectBase
     /// <param name="propertyName">Name of the property that changed.</param>
     public virtual void PropertyChangedHandler(object sender, string propertyName)
     {
-        if (this._propertyChanged != null)
-            this._propertyChanged(sender, new PropertyChangedEventArgs(propertyName));
+        PropertyChangedEventHandler handler = this._propertyChanged;
+        if (handler != null)
+            handler(sender, new PropertyChangedEventArgs(propertyName));
     }
 
     /// <summary>
