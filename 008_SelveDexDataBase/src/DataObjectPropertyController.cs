@@ -66,5 +66,16 @@ namespace SelveDex.DataBase {
             var records = ToList<T>(table, ref outputFields);
             return records.Count > 0 ? records[0] : null;
         }
+
+        /// <summary>
+        /// A DataSet holding table under the name "Table", as an adapter's Fill names it.
+        /// </summary>
+        internal static DataSet ToDataSet(DataTable table)
+        {
+            table.TableName = "Table";
+            var dataSet = new DataSet();
+            dataSet.Tables.Add(table);
+            return dataSet;
+        }
     }
 }

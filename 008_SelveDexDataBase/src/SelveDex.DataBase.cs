@@ -101,12 +101,7 @@ namespace SelveDex.DataBase
                 System.Data.DataSet returnValue = new System.Data.DataSet();
                 // A compact database file is read by the compact query of ToDataTable.
                 if (connectionString.IndexOf(".sdf") > 0)
-                {
-                    System.Data.DataTable compactTable = ToDataTable(connectionString);
-                    compactTable.TableName = "Table";
-                    returnValue.Tables.Add(compactTable);
-                    return returnValue;
-                }
+                    return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString));
                 System.Data.SqlClient.SqlCommand cmd = PrepareSQLServerCommand();
                 using (System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection(connectionString))
                 {

@@ -114,12 +114,7 @@ namespace SelveDex.DataBase.Procedures
             DataSet dataSetResult = new DataSet();
             // A compact database file is read by the compact query of ToDataTable.
             if (connectionString.IndexOf(".sdf") > 0)
-            {
-                System.Data.DataTable compactTable = ToDataTable(connectionString);
-                compactTable.TableName = "Table";
-                dataSetResult.Tables.Add(compactTable);
-                return dataSetResult;
-            }
+                return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString));
 
             SqlCommand cmd = PrepareSQLServerCommand();
             using (SqlConnection connection = new SqlConnection(connectionString))

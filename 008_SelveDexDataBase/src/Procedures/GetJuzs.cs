@@ -161,12 +161,7 @@ namespace SelveDex.DataBase.Procedures
 			// connection string uses SqlConnection.
 			var returnValue = new DataSet();
 			if (connectionString.IndexOf(".sdf") > 0)
-			{
-				System.Data.DataTable compactTable = ToDataTable(connectionString);
-				compactTable.TableName = "Table";
-				returnValue.Tables.Add(compactTable);
-				return returnValue;
-			}
+				return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString));
 
 			var cmd = PrepareSQLServerCommand();
 

@@ -143,12 +143,7 @@ namespace SelveDex.DataBase.Procedures
             var dataSet = new System.Data.DataSet();
             // A compact database file is read by the compact query of ToDataTable.
             if (connectionString.IndexOf(".sdf") > 0)
-            {
-                System.Data.DataTable compactTable = ToDataTable(connectionString);
-                compactTable.TableName = "Table";
-                dataSet.Tables.Add(compactTable);
-                return dataSet;
-            }
+                return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString));
             // Any other connection string calls the stored procedure.
             System.Data.SqlClient.SqlCommand sqlCommand = PrepareSQLServerCommand();
             using (var sqlConnection = new System.Data.SqlClient.SqlConnection(connectionString))

@@ -115,12 +115,7 @@ namespace SelveDex.DataBase.Procedures {
             DataSet resultValue = new DataSet();
             // A compact database file is read by the compact query of ToDataTable.
             if (connectionString.IndexOf(".sdf") > 0)
-            {
-                System.Data.DataTable compactTable = ToDataTable(connectionString);
-                compactTable.TableName = "Table";
-                resultValue.Tables.Add(compactTable);
-                return resultValue;
-            }
+                return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString));
             SqlCommand cmd = PrepareSQLServerCommand();
                 using (SqlConnection cn = new SqlConnection(connectionString))
                 {

@@ -183,12 +183,7 @@ namespace SelveDex.DataBase.Procedures
             var dataSet = new System.Data.DataSet();
             // A compact database file is read by the compact query of ToDataTable.
             if (connectionString.IndexOf(".sdf") > 0)
-            {
-                System.Data.DataTable compactTable = ToDataTable(connectionString, flag, resourceTyp);
-                compactTable.TableName = "Table";
-                dataSet.Tables.Add(compactTable);
-                return dataSet;
-            }
+                return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString, flag, resourceTyp));
             // Any other connection string calls the stored procedure.
             System.Data.SqlClient.SqlCommand sqlCommand = PrepareSQLServerCommand(flag, resourceTyp);
             using (var sqlConnection = new System.Data.SqlClient.SqlConnection(connectionString))

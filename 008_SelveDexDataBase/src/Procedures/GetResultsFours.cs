@@ -150,12 +150,7 @@ internal static class GetResultsFours
 		System.Data.DataSet resultSet = new System.Data.DataSet();
 		// A compact database file is read by the compact query of ToDataTable.
 		if (connectionString.IndexOf(".sdf") > 0)
-		{
-			System.Data.DataTable compactTable = ToDataTable(connectionString, searchText, resoID);
-			compactTable.TableName = "Table";
-			resultSet.Tables.Add(compactTable);
-			return resultSet;
-		}
+			return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString, searchText, resoID));
 
 		SqlCommand command;
 		command = PrepareSQLServerCommand(searchText, resoID);

@@ -156,12 +156,7 @@ namespace SelveDex.DataBase.Procedures
             DataSet dataSetResult = new DataSet();
             // A compact database file is read by the compact query of ToDataTable.
             if (connectionString.IndexOf(".sdf") > 0)
-            {
-                System.Data.DataTable compactTable = ToDataTable(connectionString, searchText, resoID, suraID);
-                compactTable.TableName = "Table";
-                dataSetResult.Tables.Add(compactTable);
-                return dataSetResult;
-            }
+                return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString, searchText, resoID, suraID));
 
             SqlCommand cmd = PrepareSQLServerCommand(searchText, resoID, suraID);
             using (SqlConnection connection = new SqlConnection(connectionString))

@@ -128,12 +128,7 @@ namespace SelveDex.DataBase.Procedures
             DataSet dataSetResult = new DataSet();
             // A compact database file is read by the compact query of ToDataTable.
             if (connectionString.IndexOf(".sdf") > 0)
-            {
-                System.Data.DataTable compactTable = ToDataTable(connectionString, suraID);
-                compactTable.TableName = "Table";
-                dataSetResult.Tables.Add(compactTable);
-                return dataSetResult;
-            }
+                return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString, suraID));
 
             SqlCommand cmd = PrepareSQLServerCommand(suraID);
             using (SqlConnection connection = new SqlConnection(connectionString))

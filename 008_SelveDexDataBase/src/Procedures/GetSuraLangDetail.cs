@@ -215,12 +215,7 @@ namespace SelveDex.DataBase.Procedures
 			var returnValue = new DataSet();
 			// A compact database file is read by the compact query of ToDataTable.
 			if (connectionString.IndexOf(".sdf") > 0)
-			{
-				System.Data.DataTable compactTable = ToDataTable(connectionString, suraID, langID);
-				compactTable.TableName = "Table";
-				returnValue.Tables.Add(compactTable);
-				return returnValue;
-			}
+				return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString, suraID, langID));
 
 			// Any other connection string uses SqlConnection.
 			var cmd = PrepareSQLServerCommand(suraID, langID);

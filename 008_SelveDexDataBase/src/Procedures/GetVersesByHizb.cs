@@ -177,12 +177,7 @@ using System.Data.OleDb;
             DataSet result = new DataSet();
             // A compact database file is read by the compact query of ToDataTable.
             if (connectionString.IndexOf(".sdf") > 0)
-            {
-                System.Data.DataTable compactTable = ToDataTable(connectionString, hizb);
-                compactTable.TableName = "Table";
-                result.Tables.Add(compactTable);
-                return result;
-            }
+                return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString, hizb));
             // Any other connection string calls the server procedure.
             SqlCommand sqlCommand = PrepareSQLServerCommand(hizb);
             

@@ -137,12 +137,7 @@ internal static class GetVersesByJuz
 		System.Data.DataSet resultSet = new System.Data.DataSet();
 		// A compact database file is read by the compact query of ToDataTable.
 		if (connectionString.IndexOf(".sdf") > 0)
-		{
-			System.Data.DataTable compactTable = ToDataTable(connectionString, juzID);
-			compactTable.TableName = "Table";
-			resultSet.Tables.Add(compactTable);
-			return resultSet;
-		}
+			return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString, juzID));
 
 		SqlCommand command;
 		command = PrepareSQLServerCommand(juzID);

@@ -170,12 +170,7 @@ using System.Data.OleDb;
             DataSet result = new DataSet();
             // A compact database file is read by the compact query of ToDataTable.
             if (connectionString.IndexOf(".sdf") > 0)
-            {
-                System.Data.DataTable compactTable = ToDataTable(connectionString, suraID);
-                compactTable.TableName = "Table";
-                result.Tables.Add(compactTable);
-                return result;
-            }
+                return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString, suraID));
             // Each result set the procedure returns becomes one table in the DataSet.
             SqlCommand sqlCommand = PrepareSQLServerCommand(suraID);
            

@@ -240,12 +240,7 @@ namespace SelveDex.DataBase.Procedures
             var dataSet = new System.Data.DataSet();
             // A compact database file is read by the compact query of ToDataTable.
             if (connectionString.IndexOf(".sdf") > 0)
-            {
-                System.Data.DataTable compactTable = ToDataTable(connectionString, sura, fVer, tVer, resourceID);
-                compactTable.TableName = "Table";
-                dataSet.Tables.Add(compactTable);
-                return dataSet;
-            }
+                return DataObjectPropertyController.ToDataSet(ToDataTable(connectionString, sura, fVer, tVer, resourceID));
             // Any other connection string uses the stored procedure.
             System.Data.SqlClient.SqlCommand sqlCommand = PrepareSQLServerCommand(sura, fVer, tVer, resourceID);
             using (var sqlConnection = new System.Data.SqlClient.SqlConnection(connectionString))
