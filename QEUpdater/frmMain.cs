@@ -14,7 +14,7 @@ namespace QEUpdater
 {
     public partial class frmMain : Form
     {
-        #region Variviables
+        #region Variables
         private string cur_version = "1.0.0.10";
         private string cur_remote_url = "http://www.app-updates.example/Desktop/Updates/";
         private string[] files_list = new string[] { };
@@ -28,7 +28,7 @@ namespace QEUpdater
         private bool db_allow = false;
         private long Total_Size=0;
         private long Bytes_Down=0;
-        private bool Activat_Screen = false;
+        private bool Screen_Activated = false;
         #endregion
 
         #region Form
@@ -44,8 +44,8 @@ namespace QEUpdater
             cur_remote_url = "http://www.app-updates.example/Desktop/Updates/";
             app_folder = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             cur_folder = System.Environment.CurrentDirectory + "\\";
-            WindowsPrincipal pricipal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-            bool hasAdministrativeRight = pricipal.IsInRole(WindowsBuiltInRole.Administrator);
+            WindowsPrincipal principal = new WindowsPrincipal(WindowsIdentity.GetCurrent());
+            bool hasAdministrativeRight = principal.IsInRole(WindowsBuiltInRole.Administrator);
             if (!hasAdministrativeRight)
             {
                 MessageBox.Show("System is unable to update application!\nPlease launch SelveDex Desktop Application.","SelveDex",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
@@ -55,10 +55,10 @@ namespace QEUpdater
 
         void frmMain_Activated(object sender, EventArgs e)
         {
-            if (!Activat_Screen)
+            if (!Screen_Activated)
             {
 
-                Activat_Screen = true;
+                Screen_Activated = true;
                 ApplyUpdates();
             }
         }
@@ -69,10 +69,10 @@ namespace QEUpdater
 
         private string Web_Request()
         {
-            System.Text.StringBuilder tslInformation = new System.Text.StringBuilder();
+            System.Text.StringBuilder serverManifest = new System.Text.StringBuilder();
             try
             {
-                byte[] SearchStringByte = new byte[8192];
+                byte[] buffer = new byte[8192];
                 System.Net.HttpWebRequest webRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(cur_remote_url + "ServerApplicationManifest.xml");
                 System.Net.HttpWebResponse webResponse = (System.Net.HttpWebResponse)webRequest.GetResponse();
                 System.IO.Stream responseStream = webResponse.GetResponseStream();
@@ -81,18 +81,18 @@ namespace QEUpdater
                 int download_Size = 0;
                 do
                 {
-                    download_Size = responseStream.Read(SearchStringByte, 0, SearchStringByte.Length);
+                    download_Size = responseStream.Read(buffer, 0, buffer.Length);
                     if (download_Size == 0)
                         break;
                     else
                     {
-                        webContent = System.Text.Encoding.ASCII.GetString(SearchStringByte, 0, download_Size);
-                        tslInformation.Append(webContent);
+                        webContent = System.Text.Encoding.ASCII.GetString(buffer, 0, download_Size);
+                        serverManifest.Append(webContent);
                     }
                 } while (download_Size > 0);
                 webResponse.Close();
 
-                return tslInformation.ToString();
+                return serverManifest.ToString();
             }
             catch (System.SystemException ex)
             {
@@ -123,15 +123,13 @@ namespace QEUpdater
                 System.IO.FileInfo local_manifest_fileInfo = new System.IO.FileInfo("ApplicationManifest.xml");
                 if (local_manifest_fileInfo.Exists)
                 {
-                    System.IO.StreamReader local_Manifest = new System.IO.StreamReader(cur_folder + "\\ApplicationManifest.xml");
+                    System.IO.StreamReader manifestReader = new System.IO.StreamReader(cur_folder + "\\ApplicationManifest.xml");
                     string sLocal_Manifest = "", Local_Manifest = "";
-                    short i_local = 0;
-                    while ((sLocal_Manifest = local_Manifest.ReadLine()) != null)
+                    while ((sLocal_Manifest = manifestReader.ReadLine()) != null)
                     {
                         Local_Manifest += sLocal_Manifest;
-                        i_local++;
                     }
-                    local_Manifest.Close();
+                    manifestReader.Close();
                     Local_Manifest = Local_Manifest.Replace("<SelveDexDesktop>", "");
                     Local_Manifest = Local_Manifest.Replace("</SelveDexDesktop>", "");
                     Local_Manifest = Local_Manifest.Replace("<?xml version=\"1.0\"?>", "");
@@ -142,7 +140,6 @@ namespace QEUpdater
                     cur_remote_url = Local_Manifest.Substring(Local_Manifest.IndexOf("<contain name=\"url\" info=\"") + 26, Local_Manifest.IndexOf("\" />") - 26); Local_Manifest = Local_Manifest.Substring(Local_Manifest.IndexOf("< />") + 3);
                 }
 
-                WebClient webCleient = new WebClient();
                 app_folder = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                 cur_folder = System.Environment.CurrentDirectory + "\\";
                 System.IO.DirectoryInfo QEFolder = new System.IO.DirectoryInfo(app_folder + "\\SelveDex");
@@ -211,10 +208,10 @@ namespace QEUpdater
 
                             while (Temp_path.IndexOf("_") >= 0)
                             {
-                                String Remp_fold = Temp_path.Substring(0, Temp_path.IndexOf("_"));
+                                String Temp_fold = Temp_path.Substring(0, Temp_path.IndexOf("_"));
                                 Temp_path = Temp_path.Substring(Temp_path.IndexOf("_") + 1);
 
-                                Folder_path += "\\" + Remp_fold;
+                                Folder_path += "\\" + Temp_fold;
                                 System.IO.DirectoryInfo appInfo = new System.IO.DirectoryInfo(Folder_path);
                                 if (!appInfo.Exists)
                                     appInfo.Create();
@@ -293,7 +290,7 @@ namespace QEUpdater
                         start.Verb = "";
                         start.WindowStyle = ProcessWindowStyle.Normal;
                         start.FileName = "SelveDexDesktop.exe";
-                        Process process = Process.Start(start);
+                        Process.Start(start);
                     }
                     else
                         System.Diagnostics.Process.Start(cur_folder + "\\SelveDexDesktop.exe");
@@ -336,52 +333,49 @@ namespace QEUpdater
         }
         private void Download()
         {
-            int i_dwon=0;
-            long my_fileSize = 0;
+            int i_down=0;
             Bytes_Down = 0;
             System.IO.DirectoryInfo NEW_APP_folder = new System.IO.DirectoryInfo(app_folder + "version " + new_version);
             if (!NEW_APP_folder.Exists)
                 NEW_APP_folder.Create();
-            while (i_dwon < files_list.Length)
+            while (i_down < files_list.Length)
             {
                 try
                 {
                     String fileDir="";
-                    if (files_dest[i_dwon].IndexOf("OS_Fonts") >= 0)
+                    if (files_dest[i_down].IndexOf("OS_Fonts") >= 0)
                     {
                         fileDir += "/OS_Fonts";
                     }
                     else
-                    if (files_dest[i_dwon].IndexOf("Root_") >= 0)
+                    if (files_dest[i_down].IndexOf("Root_") >= 0)
                     {
-                        String fileDirTemp = files_dest[i_dwon].Replace("Root_", "");
+                        String fileDirTemp = files_dest[i_down].Replace("Root_", "");
                         fileDirTemp = fileDirTemp.Replace("_", "/");
                         fileDir = fileDir+"/" + fileDirTemp;
                     }
-                    webRequest = (HttpWebRequest)WebRequest.Create(cur_remote_url+"version "+new_version+fileDir+"/" + files_list[i_dwon]);
+                    webRequest = (HttpWebRequest)WebRequest.Create(cur_remote_url+"version "+new_version+fileDir+"/" + files_list[i_down]);
                     webRequest.Credentials = CredentialCache.DefaultCredentials;
                     webResponse = (HttpWebResponse)webRequest.GetResponse();
                     long fileSize = webResponse.ContentLength;
-                    my_fileSize = fileSize;
-                    my_Strfile = files_list[i_dwon];
+                    my_Strfile = files_list[i_down];
                     FileProgress();
-                    String strPath = "";
-                    strPath = app_folder + "version " + new_version;
-                    if (files_dest[i_dwon].IndexOf("OS_Fonts") >= 0)
+                    String strPath = app_folder + "version " + new_version;
+                    if (files_dest[i_down].IndexOf("OS_Fonts") >= 0)
                     {
                         strPath += "\\OS_Fonts";
                         new System.IO.DirectoryInfo(strPath).Create();
                     }
                     else
-                        if (files_dest[i_dwon].IndexOf("Root_") >= 0)
+                        if (files_dest[i_down].IndexOf("Root_") >= 0)
                         {
-                            String strPath_temp = files_dest[i_dwon].Replace("Root_", "");
+                            String strPath_temp = files_dest[i_down].Replace("Root_", "");
                             while (strPath_temp.IndexOf("_") >= 0)
                             {
-                                String Remp_fold = strPath_temp.Substring(0, strPath_temp.IndexOf("_"));
+                                String Temp_fold = strPath_temp.Substring(0, strPath_temp.IndexOf("_"));
                                 strPath_temp = strPath_temp.Substring(strPath_temp.IndexOf("_") + 1);
 
-                                strPath += "\\" + Remp_fold;
+                                strPath += "\\" + Temp_fold;
                                 System.IO.DirectoryInfo appInfo = new System.IO.DirectoryInfo(strPath);
                                 if (!appInfo.Exists)
                                     appInfo.Create();
@@ -390,12 +384,12 @@ namespace QEUpdater
                             System.IO.DirectoryInfo appInfo2 = new System.IO.DirectoryInfo(strPath + "\\" + strPath_temp);
                             if (!appInfo2.Exists)
                                 appInfo2.Create();
-                            strPath_temp = files_dest[i_dwon].Replace("Root_", "");
+                            strPath_temp = files_dest[i_down].Replace("Root_", "");
                             strPath_temp = strPath_temp.Replace("_", "\\");
                             strPath = app_folder + "version " + new_version + "\\" + strPath_temp;
                         }
 
-                    strLocal = new FileStream(strPath + "\\" + files_list[i_dwon], FileMode.Create, FileAccess.Write, FileShare.None);
+                    strLocal = new FileStream(strPath + "\\" + files_list[i_down], FileMode.Create, FileAccess.Write, FileShare.None);
 
 
                     int bytesSize = 0;
@@ -416,12 +410,12 @@ namespace QEUpdater
                 {
                     if (strLocal != null) strLocal.Close();
                     if (webResponse != null) webResponse.Close();
-                    MessageBox.Show(ex.Message.ToString());
+                    MessageBox.Show(ex.Message);
                     // Nothing is put in place when a file is missing.
                     Application.Exit();
                     return;
                 }
-                i_dwon++;
+                i_down++;
             }
 
             if (files_list.Length > 0)
@@ -490,7 +484,7 @@ namespace QEUpdater
                 start.Verb = "";
                 start.WindowStyle = ProcessWindowStyle.Normal;
                 start.FileName = "SelveDexDesktop.exe";
-                Process process = Process.Start(start);
+                Process.Start(start);
                 Application.Exit();
             }
             catch (System.SystemException ex)
