@@ -646,8 +646,8 @@ namespace SelveDex.Business
 
             if (record == null) return false;
             if (!record.ValidateSave(record)) return false;
-            Int32 rowAffected = DataBase.SaveBookMarkCategory.Execute(base.SystemCredential.ConnectionString, record);
-            // The rowAffected value is not checked, so true is returned whenever Execute
+            DataBase.SaveBookMarkCategory.Execute(base.SystemCredential.ConnectionString, record);
+            // The row count Execute returns is not checked, so true is returned whenever Execute
             // completes.
             return true;
         }
@@ -679,7 +679,7 @@ namespace SelveDex.Business
 
             if (record == null) return false;
             if (!record.ValidateSave(record)) return false;
-            Int32 rowAffected = DataBase.SaveBookMarkHistory.Execute(base.SystemCredential.ConnectionString, record);
+            DataBase.SaveBookMarkHistory.Execute(base.SystemCredential.ConnectionString, record);
             return true;
         }
 
@@ -711,7 +711,7 @@ namespace SelveDex.Business
 
             if (record == null) return false;
             if (!record.ValidateSave(record)) return false;
-            Int32 rowAffected = DataBase.SaveBookMarkHistoryUpd.Execute(base.SystemCredential.ConnectionString, record);
+            DataBase.SaveBookMarkHistoryUpd.Execute(base.SystemCredential.ConnectionString, record);
             return true;
         }
 
@@ -789,7 +789,7 @@ namespace SelveDex.Business
             if (record == null) return false;
             // The row count is not checked, so deleting a record that no longer exists still
             // returns true.
-            Int32 rowAffected = DataBase.DeleteBookMarkHistory.Execute(base.SystemCredential.ConnectionString, record);
+            DataBase.DeleteBookMarkHistory.Execute(base.SystemCredential.ConnectionString, record);
             return true;
         }
 

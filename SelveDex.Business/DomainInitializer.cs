@@ -18,7 +18,7 @@ namespace SelveDex.Business
 
             // Each slot gets a separate QEDomain instance, so no two slots share one object. All
             // are built with the same pair of credentials.
-            container.Customer = new QEDomain(systemCredential, userCredential); ;
+            container.Customer = new QEDomain(systemCredential, userCredential);
             container.Resource = new QEDomain(systemCredential, userCredential);
             container.Verse = new QEDomain(systemCredential, userCredential);
             container.Ruku = new QEDomain(systemCredential, userCredential);
