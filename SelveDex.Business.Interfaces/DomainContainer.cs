@@ -1,5 +1,3 @@
-using SelveDex.Business.Interfaces;
-
 namespace SelveDex.Business.Interfaces
 {
     /// <summary>
