@@ -4,7 +4,7 @@ namespace SelveDex.Config
 
     using SelveDex.DataObjects.Authentication;
     using static Quran.Shared.Enums;
-    #endregion NameSpace Imports
+    #endregion Namespace Imports
     public class CredentialController
     {
         public static SystemCredential GetSystemCredential(int Domain)
