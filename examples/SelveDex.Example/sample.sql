@@ -1,4 +1,4 @@
--- A few rows for the example, on a database made from 008_SelveDexDataBase/Data/QuranScript.sql.
+-- A few rows for the example, on a database made from SelveDex.DataBase/Data/QuranScript.sql.
 INSERT INTO Sura VALUES (1, 'The Opening', 'The opening chapter', 'Makkah', 1), (2, 'The Cow', 'The second chapter', 'Madinah', 40);
 INSERT INTO [Language] VALUES (1, 'English', 'English', 'LTR', 'Arial');
 INSERT INTO SuraDetail VALUES (1, 1, 'Al-Fatiha (The Opening)'), (2, 1, 'Al-Baqarah (The Cow)');
