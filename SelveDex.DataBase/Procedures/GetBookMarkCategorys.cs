@@ -29,9 +29,9 @@ namespace SelveDex.DataBase
                 System.Data.SqlClient.SqlParameter q_0 = new System.Data.SqlClient.SqlParameter();
                 q_0.ParameterName = "@RETURN_VALUE";
                 q_0.SqlDbType = System.Data.SqlDbType.Int;
-                q_0.Precision = ((byte)(int.Parse("0")));
-                q_0.Size = int.Parse("0");
-                q_0.Scale = ((byte)(int.Parse("0")));
+                q_0.Precision = 0;
+                q_0.Size = 0;
+                q_0.Scale = 0;
                 q_0.SourceColumn = null;
                 q_0.Direction = System.Data.ParameterDirection.ReturnValue;
                 cmd.Parameters.Add(q_0);
@@ -115,43 +115,5 @@ namespace SelveDex.DataBase
                 return (returnValue);
             }
         }
-    }
-    /// <summary>
-    /// Passes search-result queries unchanged to the procedure helper of the same name.
-    /// </summary>
-    public static class GetResultsTwos
-    {
-        private static DataSet ToDataSet(string connectionString, string searchText, short langID, short suraID)
-        {
-            return (DataBase.Procedures.GetResultsTwos.ToDataSet(connectionString, searchText, langID, suraID));
-        }
-        private static DataTable ToTable(string connectionString, string searchText, short langID, short suraID)
-        {
-            return (DataBase.Procedures.GetResultsTwos.ToDataTable(connectionString, searchText, langID, suraID));
-        }
-        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString, string searchText, short langID, short suraID) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
-        {
-            return DataObjectPropertyController.ToList<T>(ToTable(connectionString, searchText, langID, suraID), ref _outputFields);
-        }
-        private static object[,] _outputFields = null;
-    }
-    /// <summary>
-    /// Passes bug-type queries unchanged to the procedure helper of the same name.
-    /// </summary>
-    public static class GetBugTypes
-    {
-        private static DataSet ToDataSet(string connectionString)
-        {
-            return (DataBase.Procedures.GetBugTypes.ToDataSet(connectionString));
-        }
-        private static DataTable ToTable(string connectionString)
-        {
-            return (DataBase.Procedures.GetBugTypes.ToDataTable(connectionString));
-        }
-        public static System.Collections.ObjectModel.ObservableCollection<T> ToList<T>(string connectionString) where T : SelveDex.DataObjects.Tables.DataObjectBase, new()
-        {
-            return DataObjectPropertyController.ToList<T>(ToTable(connectionString), ref _outputFields);
-        }
-        private static object[,] _outputFields = null;
     }
 }
