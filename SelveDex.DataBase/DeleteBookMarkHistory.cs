@@ -9,10 +9,8 @@ public static class DeleteBookMarkHistory
 {
 	public static int Execute(string connectionString, BookMarkHistory record)
 	{
-		int ReturnValue = 0;
 		// Returns the status reported by the procedure layer's delete.
-		ReturnValue = Procedures.DeleteBookMarkHistory.Execute(connectionString,record.ID);
-		return ReturnValue;
+		return Procedures.DeleteBookMarkHistory.Execute(connectionString,record.ID);
 	}
 	
 }

@@ -19,8 +19,8 @@ namespace SelveDex.DataBase
             /// </summary>
             private static DataSet ToDataSet(string connectionString, Int16 suraID)
             {
-                // Both members are private forwarders. The procedures class behind them has no
-                // embedded-database branch, so both reach SQL Server through GetVersesBySura.
+                // Both members are private forwarders to Procedures.GetVersesBySura, passing suraID
+                // unchanged.
                 return (Procedures.GetVersesBySura.ToDataSet(connectionString, suraID));
             }
             /// <summary>

@@ -9,10 +9,8 @@ public static class SaveBookMarkCategory
 {
 	public static int Execute(string connectionString, BookMarkCategory record)
 	{
-		int ReturnValue = 0;
 		// Returns whatever status the procedure layer reports for the save.
-		ReturnValue = Procedures.SaveBookMarkCategory.Execute(connectionString,record.ID,record.Title);
-		return ReturnValue;
+		return Procedures.SaveBookMarkCategory.Execute(connectionString,record.ID,record.Title);
 	}
 	
 }

@@ -10,9 +10,7 @@ namespace SelveDex.DataBase {
         /// </summary>
         public static int Execute(string connectionString, SelveDex.DataObjects.Tables.BookMarkHistory record)
         {
-            int resultValue = 0;
-            resultValue = SelveDex.DataBase.Procedures.SaveBookMarkHistory.Execute(connectionString, record.ID, record.Title, record.BookMark, record.CatID, record.BMDTime);
-            return resultValue;
+            return SelveDex.DataBase.Procedures.SaveBookMarkHistory.Execute(connectionString, record.ID, record.Title, record.BookMark, record.CatID, record.BMDTime);
         }
     }
 }

@@ -8,11 +8,9 @@ namespace SelveDex.DataBase
 	{
 		public static Int32 Execute(String connectionString, SelveDex.DataObjects.Tables.BookMarkHistory record)
 		{
-			var returnValue = new Int32();
 			// The record's ID, Title and CatID are passed in that order. A null record throws
 			// before any database call is made.
-			returnValue = SelveDex.DataBase.Procedures.SaveBookMarkHistoryUpd.Execute(connectionString, record.ID, record.Title, record.CatID);
-			return returnValue;
+			return SelveDex.DataBase.Procedures.SaveBookMarkHistoryUpd.Execute(connectionString, record.ID, record.Title, record.CatID);
 		}
 	}
 }

@@ -23,11 +23,10 @@ using SelveDex.DataBase.Procedures;
             public static int Execute(string connectionString, Customer record)
             {
                 // A null record throws before the procedure runs.
-                int resultExecute = 0;
                 // With CustomerID 0 and a return value of 42, the record gets ID 42. A record
                 // already holding ID 7 keeps it, whatever is returned. The return value is passed
                 // back unchanged either way.
-                resultExecute =  Procedures.SaveCustomer.Execute(connectionString, record.CustomerID, record.FirstName, record.LastName);
+                int resultExecute = Procedures.SaveCustomer.Execute(connectionString, record.CustomerID, record.FirstName, record.LastName);
 
                 // Set the primary key to the returned value
                 if ((record.CustomerID < 1) && (resultExecute > 0))

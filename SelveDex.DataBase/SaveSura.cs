@@ -19,11 +19,9 @@ namespace SelveDex.DataBase
         /// <returns></returns>
         public static int Execute(string connectionString, Sura  record)
         {
-            int executeResult = 0;
             // record must not be null. Its SuraID and SuraName are passed on unchanged, and the
             // procedure's result is returned as it comes back.
-            executeResult = Procedures.SaveSura.Execute(connectionString, record.SuraID, record.SuraName);
-            return executeResult;
+            return Procedures.SaveSura.Execute(connectionString, record.SuraID, record.SuraName);
         }
         #endregion Static Methods
     }
