@@ -30,9 +30,9 @@ namespace SelveDex.DataBase.Procedures
             prm.ParameterName = "@ID";
             // SmallInt matches the Int16 ID, so only IDs from -32768 to 32767 can be targeted.
             prm.SqlDbType = System.Data.SqlDbType.SmallInt;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = int.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.Input;
             prm.Value = iD;
@@ -49,18 +49,18 @@ namespace SelveDex.DataBase.Procedures
             System.Data.SqlClient.SqlParameter prm = new System.Data.SqlClient.SqlParameter();
             prm.ParameterName = "@RETURN_VALUE";
             prm.SqlDbType = System.Data.SqlDbType.Int;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.ReturnValue;
             cmd.Parameters.Add(prm);
             prm = new System.Data.SqlClient.SqlParameter();
             prm.ParameterName = "@ID";
             prm.SqlDbType = System.Data.SqlDbType.SmallInt;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.Input;
             prm.Value = iD;

@@ -40,9 +40,9 @@ namespace SelveDex.DataBase.Procedures
             // This is the only parameter, because the procedure takes no inputs.
             prm.ParameterName = "@RETURN_VALUE";
             prm.SqlDbType = System.Data.SqlDbType.Int;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.ReturnValue;
             cmd.Parameters.Add(prm);

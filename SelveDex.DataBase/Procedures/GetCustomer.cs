@@ -28,9 +28,9 @@ namespace SelveDex.DataBase.Procedures
             System.Data.SqlClient.SqlParameter prm = new System.Data.SqlClient.SqlParameter();
             prm.ParameterName = "@RETURN_VALUE";
             prm.SqlDbType = System.Data.SqlDbType.Int;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.ReturnValue;
             cmd.Parameters.Add(prm);
@@ -38,9 +38,9 @@ namespace SelveDex.DataBase.Procedures
             prm.ParameterName = "@CustomerID";
             // BigInt matches the Int64 customer ID, so the full range is sent without narrowing.
             prm.SqlDbType = System.Data.SqlDbType.BigInt;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.Input;
             prm.Value = customerID;

@@ -33,9 +33,9 @@ namespace SelveDex.DataBase.Procedures
             {
                 ParameterName = "@RETURN_VALUE",
                 SqlDbType = SqlDbType.Int,
-                Precision =(byte)int.Parse("0"),
-                Size = int.Parse("0"),
-                Scale = (byte)int.Parse("0"),
+                Precision =(byte)0,
+                Size = 0,
+                Scale = (byte)0,
                 SourceColumn = null,
                 Direction = ParameterDirection.ReturnValue
             };

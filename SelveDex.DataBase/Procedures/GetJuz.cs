@@ -51,11 +51,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@RETURN_VALUE";
             sqlParam.SqlDbType = System.Data.SqlDbType.Int;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
           
             sqlParam.SourceColumn = null;
            
@@ -66,11 +66,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@JuzID";
             sqlParam.SqlDbType = System.Data.SqlDbType.BigInt;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
           
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
            
             sqlParam.SourceColumn = null;
         

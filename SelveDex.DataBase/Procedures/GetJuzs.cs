@@ -66,9 +66,9 @@ namespace SelveDex.DataBase.Procedures
 				{
 					ParameterName = "@RETURN_VALUE",
 					SqlDbType = SqlDbType.Int,
-					Precision = byte.Parse("0"),
-					Size = int.Parse("0"),
-					Scale = byte.Parse("0"),
+					Precision = 0,
+					Size = 0,
+					Scale = 0,
 					SourceColumn = null,
 					Direction = ParameterDirection.ReturnValue
 				};

@@ -52,9 +52,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@RETURN_VALUE";
             sqlParameter.SqlDbType = System.Data.SqlDbType.Int;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.ReturnValue;
             sqlCommand.Parameters.Add(sqlParameter);

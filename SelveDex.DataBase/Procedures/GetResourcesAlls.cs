@@ -45,9 +45,9 @@ namespace SelveDex.DataBase.Procedures {
                     		        SqlParameter areturn_valueParam = new SqlParameter();
                                     areturn_valueParam.ParameterName = "@RETURN_VALUE";
                                     areturn_valueParam.SqlDbType = SqlDbType.Int;
-                                    areturn_valueParam.Precision = byte.Parse("0");
-                                    areturn_valueParam.Size = int.Parse("0");
-                                    areturn_valueParam.Scale = byte.Parse("0");
+                                    areturn_valueParam.Precision = 0;
+                                    areturn_valueParam.Size = 0;
+                                    areturn_valueParam.Scale = 0;
                                     areturn_valueParam.SourceColumn = null;
                                     areturn_valueParam.Direction = ParameterDirection.ReturnValue;
                                     cmd.Parameters.Add(areturn_valueParam);

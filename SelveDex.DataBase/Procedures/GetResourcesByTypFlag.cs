@@ -62,9 +62,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@RETURN_VALUE";
             sqlParameter.SqlDbType = System.Data.SqlDbType.Int;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.ReturnValue;
             sqlCommand.Parameters.Add(sqlParameter);
@@ -73,9 +73,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter.ParameterName = "@Flag";
             // Sent as a bit: true goes as 1 and false as 0.
             sqlParameter.SqlDbType = System.Data.SqlDbType.Bit;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.Input;
 			sqlParameter.Value = flag;
@@ -84,9 +84,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@ResourceTyp";
             sqlParameter.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.Input;
 			sqlParameter.Value = resourceTyp;

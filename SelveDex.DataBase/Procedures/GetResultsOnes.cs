@@ -80,11 +80,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@RETURN_VALUE";
             sqlParam.SqlDbType = System.Data.SqlDbType.Int;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
            
             sqlParam.SourceColumn = null;
             
@@ -95,12 +95,12 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@SearchText";
             sqlParam.SqlDbType = System.Data.SqlDbType.NVarChar;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
             // Size 4000 caps the text sent, and a longer search string is cut to 4000 characters.
-            sqlParam.Size = Int32.Parse("4000");
+            sqlParam.Size = 4000;
             
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
             
             sqlParam.SourceColumn = null;
            
@@ -113,11 +113,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@LangID";
             sqlParam.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
             
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
           
             sqlParam.SourceColumn = null;
            

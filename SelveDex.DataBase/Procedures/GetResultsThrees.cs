@@ -48,20 +48,20 @@ namespace SelveDex.DataBase.Procedures
             System.Data.SqlClient.SqlParameter prm = new System.Data.SqlClient.SqlParameter();
             prm.ParameterName = "@RETURN_VALUE";
             prm.SqlDbType = System.Data.SqlDbType.Int;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.ReturnValue;
             cmd.Parameters.Add(prm);
             prm = new System.Data.SqlClient.SqlParameter();
             prm.ParameterName = "@SearchText";
             prm.SqlDbType = System.Data.SqlDbType.NVarChar;
-            prm.Precision = Byte.Parse("0");
+            prm.Precision = 0;
             // 4000 is the longest non-MAX NVarChar length. A longer search text is cut to this
             // length before it is sent.
-            prm.Size = Int32.Parse("4000");
-            prm.Scale = Byte.Parse("0");
+            prm.Size = 4000;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.Input;
             // A null search text is passed through unchanged here, whereas the compact path turns
@@ -71,9 +71,9 @@ namespace SelveDex.DataBase.Procedures
             prm = new System.Data.SqlClient.SqlParameter();
             prm.ParameterName = "@ResoID";
             prm.SqlDbType = System.Data.SqlDbType.SmallInt;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.Input;
             prm.Value = resoID;
@@ -81,9 +81,9 @@ namespace SelveDex.DataBase.Procedures
             prm = new System.Data.SqlClient.SqlParameter();
             prm.ParameterName = "@SuraID";
             prm.SqlDbType = System.Data.SqlDbType.SmallInt;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.Input;
             prm.Value = suraID;

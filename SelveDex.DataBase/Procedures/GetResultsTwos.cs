@@ -82,9 +82,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@RETURN_VALUE";
             sqlParameter.SqlDbType = System.Data.SqlDbType.Int;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.ReturnValue;
             sqlCommand.Parameters.Add(sqlParameter);
@@ -92,10 +92,10 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@SearchText";
             sqlParameter.SqlDbType = System.Data.SqlDbType.NVarChar;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
             // Search text longer than 4000 characters is cut to that length when sent.
-            sqlParameter.Size = int.Parse("4000");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Size = 4000;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.Input;
 			sqlParameter.Value = searchText;
@@ -104,9 +104,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@LangID";
             sqlParameter.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.Input;
 			sqlParameter.Value = langID;
@@ -115,9 +115,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@SuraID";
             sqlParameter.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.Input;
 			sqlParameter.Value = suraID;

@@ -41,18 +41,18 @@ namespace SelveDex.DataBase.Procedures
             // the call.
             prm.ParameterName = "@RETURN_VALUE";
             prm.SqlDbType = System.Data.SqlDbType.Int;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.ReturnValue;
             cmd.Parameters.Add(prm);
             prm = new System.Data.SqlClient.SqlParameter();
             prm.ParameterName = "@SuraID";
             prm.SqlDbType = System.Data.SqlDbType.SmallInt;
-            prm.Precision = Byte.Parse("0");
-            prm.Size = Int32.Parse("0");
-            prm.Scale = Byte.Parse("0");
+            prm.Precision = 0;
+            prm.Size = 0;
+            prm.Scale = 0;
             prm.SourceColumn = null;
             prm.Direction = System.Data.ParameterDirection.Input;
             prm.Value = suraID;

@@ -52,9 +52,9 @@ namespace SelveDex.DataBase.Procedures
 				{
 					ParameterName = "@RETURN_VALUE",
 					SqlDbType = SqlDbType.Int,
-					Precision = byte.Parse("0"),
-					Size = int.Parse("0"),
-					Scale = byte.Parse("0"),
+					Precision = 0,
+					Size = 0,
+					Scale = 0,
 					SourceColumn = null,
 					Direction = ParameterDirection.ReturnValue
 				};
@@ -69,9 +69,9 @@ namespace SelveDex.DataBase.Procedures
 				{
 					ParameterName = "@SuraID",
 					SqlDbType = SqlDbType.BigInt,
-					Precision = byte.Parse("0"),
-					Size = int.Parse("0"),
-					Scale = byte.Parse("0"),
+					Precision = 0,
+					Size = 0,
+					Scale = 0,
 					SourceColumn = null,
 					Direction = ParameterDirection.Input,
 					Value = suraID

@@ -57,9 +57,9 @@ namespace SelveDex.DataBase.Procedures
 				{
 					ParameterName = "@RETURN_VALUE",
 					SqlDbType = SqlDbType.Int,
-					Precision = byte.Parse("0"),
-					Size = int.Parse("0"),
-					Scale = byte.Parse("0"),
+					Precision = 0,
+					Size = 0,
+					Scale = 0,
 					SourceColumn = null,
 					Direction = ParameterDirection.ReturnValue
 				};
@@ -76,9 +76,9 @@ namespace SelveDex.DataBase.Procedures
 				{
 					ParameterName = "@SuraID",
 					SqlDbType = SqlDbType.SmallInt,
-					Precision = byte.Parse("0"),
-					Size = int.Parse("0"),
-					Scale = byte.Parse("0"),
+					Precision = 0,
+					Size = 0,
+					Scale = 0,
 					SourceColumn = null,
 					Direction = ParameterDirection.Input,
 					Value = suraID
@@ -90,9 +90,9 @@ namespace SelveDex.DataBase.Procedures
 				{
 					ParameterName = "@LangID",
 					SqlDbType = SqlDbType.SmallInt,
-					Precision = byte.Parse("0"),
-					Size = int.Parse("0"),
-					Scale = byte.Parse("0"),
+					Precision = 0,
+					Size = 0,
+					Scale = 0,
 					SourceColumn = null,
 					Direction = ParameterDirection.Input,
 					Value = langID

@@ -68,11 +68,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@RETURN_VALUE";
             sqlParam.SqlDbType = System.Data.SqlDbType.Int;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
            
             sqlParam.SourceColumn = null;
             
@@ -83,11 +83,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@Hizb";
             sqlParam.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
            
             sqlParam.SourceColumn = null;
 

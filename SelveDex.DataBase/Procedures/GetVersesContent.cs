@@ -85,9 +85,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter.SqlDbType = System.Data.SqlDbType.Int;
             // Zero precision, size and scale leave these to the provider, which is enough for
             // fixed-size types such as int and smallint.
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.ReturnValue;
             sqlCommand.Parameters.Add(sqlParameter);
@@ -95,9 +95,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@Sura";
             sqlParameter.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.Input;
 			sqlParameter.Value = sura;
@@ -106,9 +106,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@FVer";
             sqlParameter.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.Input;
 			sqlParameter.Value = fVer;
@@ -117,9 +117,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@TVer";
             sqlParameter.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.Input;
 			sqlParameter.Value = tVer;
@@ -128,9 +128,9 @@ namespace SelveDex.DataBase.Procedures
             sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlParameter.ParameterName = "@ResourceID";
             sqlParameter.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParameter.Precision = ((byte)(int.Parse("0")));
-            sqlParameter.Size = int.Parse("0");
-            sqlParameter.Scale = ((byte)(int.Parse("0")));
+            sqlParameter.Precision = 0;
+            sqlParameter.Size = 0;
+            sqlParameter.Scale = 0;
             sqlParameter.SourceColumn = null;
 			sqlParameter.Direction = System.Data.ParameterDirection.Input;
 			sqlParameter.Value = resourceID;

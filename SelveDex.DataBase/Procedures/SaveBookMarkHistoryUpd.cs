@@ -54,11 +54,11 @@ using System.Data.OleDb;
             param = new SqlCeParameter();
             param.ParameterName = "@ID";
             param.SqlDbType = System.Data.SqlDbType.SmallInt;
-            param.Precision = ((byte)(Int32.Parse("0")));
+            param.Precision = 0;
            
-            param.Size = Int32.Parse("0");
+            param.Size = 0;
            
-            param.Scale = ((byte)(Int32.Parse("0")));
+            param.Scale = 0;
            
             param.SourceColumn = null;
             
@@ -71,11 +71,11 @@ using System.Data.OleDb;
             param = new SqlCeParameter();
             param.ParameterName = "@Title";
             param.SqlDbType = System.Data.SqlDbType.NVarChar;
-            param.Precision = ((byte)(Int32.Parse("0")));
+            param.Precision = 0;
             
-            param.Size = Int32.Parse("100");
+            param.Size = 100;
            
-            param.Scale = ((byte)(Int32.Parse("0")));
+            param.Scale = 0;
             
             param.SourceColumn = null;
             
@@ -88,11 +88,11 @@ using System.Data.OleDb;
             param = new SqlCeParameter();
             param.ParameterName = "@CatID";
             param.SqlDbType = System.Data.SqlDbType.SmallInt;
-            param.Precision = ((byte)(Int32.Parse("0")));
+            param.Precision = 0;
             
-            param.Size = Int32.Parse("0");
+            param.Size = 0;
            
-            param.Scale = ((byte)(Int32.Parse("0")));
+            param.Scale = 0;
            
             param.SourceColumn = null;
           
@@ -124,11 +124,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@RETURN_VALUE";
             sqlParam.SqlDbType = System.Data.SqlDbType.Int;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
            
             sqlParam.SourceColumn = null;
             
@@ -139,11 +139,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@ID";
             sqlParam.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
            
             sqlParam.SourceColumn = null;
      
@@ -156,13 +156,13 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@Title";
             sqlParam.SqlDbType = System.Data.SqlDbType.NVarChar;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
             // Size 100 limits the title sent to the server, and a longer string is cut to 100
             // characters.
-            sqlParam.Size = Int32.Parse("100");
+            sqlParam.Size = 100;
           
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
            
             sqlParam.SourceColumn = null;
           
@@ -175,11 +175,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@CatID";
             sqlParam.SqlDbType = System.Data.SqlDbType.SmallInt;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
             
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
             
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
             
             sqlParam.SourceColumn = null;
            

@@ -50,11 +50,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@RETURN_VALUE";
             sqlParam.SqlDbType = System.Data.SqlDbType.Int;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
             
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
             
             sqlParam.SourceColumn = null;
            
@@ -67,11 +67,11 @@ using System.Data.OleDb;
             // value from this procedure as the new key.
             sqlParam.ParameterName = "@CustomerID";
             sqlParam.SqlDbType = System.Data.SqlDbType.BigInt;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
           
-            sqlParam.Size = Int32.Parse("0");
+            sqlParam.Size = 0;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
           
             sqlParam.SourceColumn = null;
            
@@ -84,13 +84,13 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@FirstName";
             sqlParam.SqlDbType = System.Data.SqlDbType.NChar;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
           
             // Size 10 caps each name, and a longer first or last name is cut to 10 characters
             // before it reaches the server.
-            sqlParam.Size = Int32.Parse("10");
+            sqlParam.Size = 10;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
            
             sqlParam.SourceColumn = null;
             
@@ -103,11 +103,11 @@ using System.Data.OleDb;
             sqlParam = new SqlParameter();
             sqlParam.ParameterName = "@LastName";
             sqlParam.SqlDbType = System.Data.SqlDbType.NChar;
-            sqlParam.Precision = ((byte)(Int32.Parse("0")));
+            sqlParam.Precision = 0;
            
-            sqlParam.Size = Int32.Parse("10");
+            sqlParam.Size = 10;
            
-            sqlParam.Scale = ((byte)(Int32.Parse("0")));
+            sqlParam.Scale = 0;
            
             sqlParam.SourceColumn = null;
           

@@ -37,9 +37,9 @@ namespace SelveDex.DataBase.Procedures {
                     SqlParameter aReturn_valueParam = new SqlParameter();
                     aReturn_valueParam.ParameterName = "@RETURN_VALUE";
                     aReturn_valueParam.SqlDbType = SqlDbType.Int;
-                    aReturn_valueParam.Precision = byte.Parse("0");
-                    aReturn_valueParam.Size = int.Parse("0");
-                    aReturn_valueParam.Scale = byte.Parse("0");
+                    aReturn_valueParam.Precision = 0;
+                    aReturn_valueParam.Size = 0;
+                    aReturn_valueParam.Scale = 0;
                     aReturn_valueParam.SourceColumn = null;
                     aReturn_valueParam.Direction = ParameterDirection.ReturnValue;
                     cmd.Parameters.Add(aReturn_valueParam);
@@ -49,9 +49,9 @@ namespace SelveDex.DataBase.Procedures {
                     // Here the chapter ID is sent as BigInt from a long, while the read procedures
                     // pass it as a short.
                     aSuraIDParam.SqlDbType = SqlDbType.BigInt;
-                    aSuraIDParam.Precision = byte.Parse("0");
-                    aSuraIDParam.Size = int.Parse("0");
-                    aSuraIDParam.Scale = byte.Parse("0");
+                    aSuraIDParam.Precision = 0;
+                    aSuraIDParam.Size = 0;
+                    aSuraIDParam.Scale = 0;
                     aSuraIDParam.SourceColumn = null;
                     aSuraIDParam.Direction = ParameterDirection.Input;
                     aSuraIDParam.Value = suraID;
@@ -60,11 +60,11 @@ namespace SelveDex.DataBase.Procedures {
                     SqlParameter aSuraNameParam = new SqlParameter();
                     aSuraNameParam.ParameterName = "@SuraName";
                     aSuraNameParam.SqlDbType = SqlDbType.NVarChar;
-                    aSuraNameParam.Precision = byte.Parse("0");
+                    aSuraNameParam.Precision = 0;
                     // Size 100 means a chapter name longer than 100 characters is cut to 100
                     // before it is sent.
-                    aSuraNameParam.Size = int.Parse("100");
-                    aSuraNameParam.Scale = byte.Parse("0");
+                    aSuraNameParam.Size = 100;
+                    aSuraNameParam.Scale = 0;
                     aSuraNameParam.SourceColumn = null;
                     aSuraNameParam.Direction = ParameterDirection.Input;
                     aSuraNameParam.Value = suraName;
