@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 
 using static Quran.Shared.Enums;
 
-using SelveDex.DataObjects.Authentication;
 using SelveDex.DataObjects.Tables;
 
 namespace SelveDex.DataObjects.Authentication

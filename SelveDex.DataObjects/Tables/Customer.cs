@@ -11,7 +11,7 @@ namespace SelveDex.DataObjects.Tables
     [DataContract]
     public class Customer : DataObjectBase, System.ComponentModel.INotifyPropertyChanged
     {
-        private Int64 _customerID = (long)0;
+        private Int64 _customerID = 0;
         private string _firstName = "";
         private string _lastName = "";        
 

@@ -1,6 +1,4 @@
 using System;
-using
-  System;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 namespace SelveDex.DataObjects.Tables
