@@ -6,7 +6,6 @@ namespace SelveDex.DataBase
     using System.Security.Permissions;
     using System.Data.SqlClient;
     using SelveDex.DataObjects;
-    using SelveDex.DataBase;
 using SelveDex.DataBase.Procedures;
 
  
