@@ -87,128 +87,108 @@ namespace SelveDex.UI
 
             #region Sura
 
-            IQEDomain SuraDomain = Business.Sura;
             // Both sura requests end in OnSurasLoaded: GetSurasByLangCompleted here and
             // GetSurasCompleted further down. Which control gets filled depends on the state the
             // caller set before the request, through Gpurpose, PcmbGen and PlstGen.
-            SuraDomain.GetSurasByLangCompleted += (EventHandler<DataEventArgs<Sura>>)OnSurasLoaded;
-            SuraDomain.GetSuraCompleted += (EventHandler<DataEventArgs<Sura>>)OnSuraLoaded;
+            Business.Sura.GetSurasByLangCompleted += OnSurasLoaded;
+            Business.Sura.GetSuraCompleted += OnSuraLoaded;
             #endregion
             #region Customer
-            Business.Customer.GetCustomerCompleted += (EventHandler<DataEventArgs<Customer>>)OnCustomerLoaded;
-            Business.Customer.SaveCustomerCompleted += (EventHandler<DataEventArgs<Customer>>)OnCustomerSaved;
+            Business.Customer.GetCustomerCompleted += OnCustomerLoaded;
+            Business.Customer.SaveCustomerCompleted += OnCustomerSaved;
             #endregion
             #region Ruku
 
-            IQEDomain RukuDomain = Business.Ruku;
-            RukuDomain.GetRukusBySuraCompleted += (EventHandler<DataEventArgs<Ruku>>)OnRukusLoaded;
+            Business.Ruku.GetRukusBySuraCompleted += OnRukusLoaded;
             #endregion
             #region Verse
 
-            IQEDomain VerseDomain = Business.Verse;
-            VerseDomain.GetVersesBySuraCompleted += (EventHandler<DataEventArgs<Verse>>)OnVersesLoaded;
+            Business.Verse.GetVersesBySuraCompleted += OnVersesLoaded;
             // The Juz and Hizb loads have their own handlers. Each fills its own detail array and
             // index, separate from the sura load.
-            Business.Verse.GetVersesByJuzCompleted += (EventHandler<DataEventArgs<Verse>>)OnVersesJuzLoaded;
-            Business.Verse.GetVersesByHizbCompleted += (EventHandler<DataEventArgs<Verse>>)OnVersesHizbLoaded;
+            Business.Verse.GetVersesByJuzCompleted += OnVersesJuzLoaded;
+            Business.Verse.GetVersesByHizbCompleted += OnVersesHizbLoaded;
             #endregion
             #region Resource
 
-            IQEDomain ResourceDomain = Business.Resource;
-            ResourceDomain.GetResourcesByTypFlagCompleted += (EventHandler<DataEventArgs<Resource>>)OnResourcesLoaded;
+            Business.Resource.GetResourcesByTypFlagCompleted += OnResourcesLoaded;
             #endregion
             #region Juz
 
-            IQEDomain JuzDomain = Business.Juz;
-            JuzDomain.GetJuzsCompleted += (EventHandler<DataEventArgs<Juz>>)OnJuzsLoaded;
+            Business.Juz.GetJuzsCompleted += OnJuzsLoaded;
             #endregion
             #region SuraDetail
 
-            IQEDomain SuraDetailDomain = Business.SuraDetail;
-            SuraDetailDomain.GetSuraLangDetailCompleted += (EventHandler<DataEventArgs<SuraDetail>>)OnSuraLangDetailLoaded;
+            Business.SuraDetail.GetSuraLangDetailCompleted += OnSuraLangDetailLoaded;
             #endregion
             #region VerseResources
 
-            IQEDomain VerseResourceDomain = Business.VerseResources;
-            VerseResourceDomain.GetVersesContentCompleted += (EventHandler<DataEventArgs<VerseResources>>)OnVerseContentsLoaded;
+            Business.VerseResources.GetVersesContentCompleted += OnVerseContentsLoaded;
             #endregion
             #region BugType
 
-            IQEDomain BugTypeDomain = Business.BugType;
-            BugTypeDomain.GetBugTypesCompleted += (EventHandler<DataEventArgs<BugType>>)OnBugTypesLoaded;
+            Business.BugType.GetBugTypesCompleted += OnBugTypesLoaded;
             #endregion
             #region Resource
 
-            IQEDomain ResourceAllDomain = Business.Resource;
-            ResourceAllDomain.GetResourcesAllsCompleted += (EventHandler<DataEventArgs<Resource>>)OnResourcesAllLoaded;
+            Business.Resource.GetResourcesAllsCompleted += OnResourcesAllLoaded;
             #endregion
             #region VerseResource
 
-            IQEDomain VerseSoResourceDomain = Business.VerseResources;
-            VerseSoResourceDomain.GetResultsOnesCompleted += (EventHandler<DataEventArgs<VerseResources>>)OnResultOneLoaded;
-            VerseSoResourceDomain.GetResultsTwosCompleted += (EventHandler<DataEventArgs<VerseResources>>)OnResultTwoLoaded;
-            VerseSoResourceDomain.GetResultsThreesCompleted += (EventHandler<DataEventArgs<VerseResources>>)OnResultThreeLoaded;
-            VerseSoResourceDomain.GetResultsFoursCompleted += (EventHandler<DataEventArgs<VerseResources>>)OnResultFourLoaded;
+            Business.VerseResources.GetResultsOnesCompleted += OnResultOneLoaded;
+            Business.VerseResources.GetResultsTwosCompleted += OnResultTwoLoaded;
+            Business.VerseResources.GetResultsThreesCompleted += OnResultThreeLoaded;
+            Business.VerseResources.GetResultsFoursCompleted += OnResultFourLoaded;
             #endregion
             #region Resource
 
-            IQEDomain ResourceAudioDomain = Business.Resource;
-            ResourceAudioDomain.GetResourcesAudiosCompleted += (EventHandler<DataEventArgs<Resource>>)OnResourcesAudioLoaded;
+            Business.Resource.GetResourcesAudiosCompleted += OnResourcesAudioLoaded;
             #endregion
             #region Sura
 
-            IQEDomain SuraSettingDomain = Business.Sura;
-            SuraSettingDomain.GetSurasCompleted += (EventHandler<DataEventArgs<Sura>>)OnSurasLoaded;
+            Business.Sura.GetSurasCompleted += OnSurasLoaded;
             #endregion
 
             #region BookMark Category
 
-            IQEDomain BookMarkCategoryListingDomain = Business.BookMarkCategory;
-            BookMarkCategoryListingDomain.GetBookMarkCategorysCompleted += (EventHandler<DataEventArgs<BookMarkCategory>>)OnBookMarkCategorysLoaded;
+            Business.BookMarkCategory.GetBookMarkCategorysCompleted += OnBookMarkCategorysLoaded;
 
             #endregion
             #region BookMark History
 
-            IQEDomain BookMarkHistoryListingDomain = Business.BookMarkHistory;
-            BookMarkHistoryListingDomain.GetBookMarkHistorysCompleted += (EventHandler<DataEventArgs<BookMarkHistory>>)OnBookMarkHistorysLoaded;
+            Business.BookMarkHistory.GetBookMarkHistorysCompleted += OnBookMarkHistorysLoaded;
 
             #endregion
             #region Max BookMark Category
 
-            IQEDomain MaxBookMarkCategoryDomain = Business.BookMarkCategory;
-            MaxBookMarkCategoryDomain.GetMaxBookMarkCategoryIDCompleted += (EventHandler<DataEventArgs<BookMarkCategory>>)OnMaxBookMarkCategoryIDLoaded;
+            Business.BookMarkCategory.GetMaxBookMarkCategoryIDCompleted += OnMaxBookMarkCategoryIDLoaded;
 
             #endregion
             #region Save BookMark Category
 
-            IQEDomain SaveBookMarkCategoryDomain = Business.BookMarkCategory;
-            SaveBookMarkCategoryDomain.SaveBookMarkCategoryCompleted += (EventHandler<DataEventArgs<BookMarkCategory>>)OnSaveBookMarkCategorySaved;
+            Business.BookMarkCategory.SaveBookMarkCategoryCompleted += OnSaveBookMarkCategorySaved;
 
             #endregion
             #region Max BookMark History
 
-            IQEDomain MaxBookMarkHistoryDomain = Business.BookMarkHistory;
-            MaxBookMarkHistoryDomain.GetMaxBookMarkHistoryIDCompleted += (EventHandler<DataEventArgs<BookMarkHistory>>)OnMaxBookMarkHistoryIDLoaded;
+            Business.BookMarkHistory.GetMaxBookMarkHistoryIDCompleted += OnMaxBookMarkHistoryIDLoaded;
 
             #endregion
             #region Save BookMark History
 
-            IQEDomain SaveBookMarkHistoryDomain = Business.BookMarkHistory;
-            SaveBookMarkHistoryDomain.SaveBookMarkHistoryCompleted += (EventHandler<DataEventArgs<BookMarkHistory>>)OnSaveBookMarkHistorySaved;
+            Business.BookMarkHistory.SaveBookMarkHistoryCompleted += OnSaveBookMarkHistorySaved;
 
             #endregion
             #region Upd BookMark History
 
-            IQEDomain SaveBookMarkHistoryUpdDomain = Business.BookMarkHistory;
             // Updating a history entry ends in the same handler as saving a new one.
             // OnSaveBookMarkHistorySaved therefore runs after both kinds of write.
-            SaveBookMarkHistoryUpdDomain.SaveBookMarkHistoryUpdCompleted += (EventHandler<DataEventArgs<BookMarkHistory>>)OnSaveBookMarkHistorySaved;
+            Business.BookMarkHistory.SaveBookMarkHistoryUpdCompleted += OnSaveBookMarkHistorySaved;
 
             #endregion
             #region Delete BookMark History
 
-            IQEDomain DelBookMarkHistoryDomain = Business.BookMarkHistory;
-            DelBookMarkHistoryDomain.DeleteBookMarkHistoryCompleted += (EventHandler<DataEventArgs<BookMarkHistory>>)OnBookMarkHistoryDeleted;
+            Business.BookMarkHistory.DeleteBookMarkHistoryCompleted += OnBookMarkHistoryDeleted;
 
             #endregion
             #endregion

@@ -17,7 +17,7 @@ namespace SelveDex.UI
     /// </summary>
     public partial class QEViewModel : BaseViewModel, INotifyPropertyChanged
     {
-        #region Public_Vatiables
+        #region Public_Variables
 
         /// <summary>
         /// Left null by this part of the class; callers must assign the ribbon combo box before
@@ -29,9 +29,9 @@ namespace SelveDex.UI
         /// assign-before-use rule.
         /// </summary>
         public System.Windows.Controls.ComboBox PcmbGenN = null;
-        #endregion Public_Vatiables
+        #endregion Public_Variables
 
-        #region Private_Vatiables
+        #region Private_Variables
 
         /// <summary>
         /// One shared event-args instance for verse resources, created up front so it is never
@@ -49,7 +49,7 @@ namespace SelveDex.UI
         /// </summary>
         Paragraph GL_parSearchDetail = new Paragraph();
 
-        #endregion Private_Vatiables
+        #endregion Private_Variables
 
         #region CustomerEvents
 
@@ -188,7 +188,7 @@ namespace SelveDex.UI
         public event EventHandler<DataEventArgs<Sura>> SuraSaving;
         public event EventHandler<DataEventArgs<Sura>> SuraSaved;
 
-        #endregion Sura
+        #endregion SuraEvents
 
         #region JuzEvents
 
