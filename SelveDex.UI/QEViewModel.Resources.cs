@@ -2,7 +2,6 @@ namespace SelveDex.UI
 {
     using System;
     using System.Windows;
-    using SelveDex.UI;
     using SelveDex.Business;
     using SelveDex.DataObjects.Events;
     using SelveDex.DataObjects.Tables;

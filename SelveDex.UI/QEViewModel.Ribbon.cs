@@ -154,12 +154,12 @@ namespace SelveDex.UI
             }
         }
 
-        // Byte- Convert 
+        // Writes the verse number in the digits of the language into BracketVal
         private void AlterValue(int AVal, string Lang)
         {
             try
             {
-                string AbjadNumber, AbjadChar, StigNumber;
+                string AbjadNumber, AbjadChar, DigitCode;
                 byte[] Numbers;
                 if (Lang == "Urdu" || Lang == "Arabic" || Lang == "Arabic-IndoPak")
                 {
@@ -171,7 +171,7 @@ namespace SelveDex.UI
                     AbjadChar = "";
                     while (AbjadNumber.Length > 0)
                     {
-                        StigNumber = "";
+                        DigitCode = "";
                         Numbers = System.Text.Encoding.ASCII.GetBytes(AbjadNumber.Substring(0, 1));
                         // Turns the leading ASCII digit into 0 to 9 by subtracting the code of
                         // '0'. A negative AVal starts with '-', and the hex parse below then
@@ -179,18 +179,18 @@ namespace SelveDex.UI
                         AVal = (Numbers[0] - 48);
                         if (Lang == "Arabic")
                         {
-                            StigNumber = "066" + AVal;
-                            AbjadChar += Convert.ToChar(Int16.Parse(StigNumber, System.Globalization.NumberStyles.HexNumber));
+                            DigitCode = "066" + AVal;
+                            AbjadChar += Convert.ToChar(Int16.Parse(DigitCode, System.Globalization.NumberStyles.HexNumber));
                         }
                         else if (Lang == "Urdu")
                         {
-                            StigNumber = "06F" + AVal;
-                            AbjadChar += Convert.ToChar(Int16.Parse(StigNumber, System.Globalization.NumberStyles.HexNumber));
+                            DigitCode = "06F" + AVal;
+                            AbjadChar += Convert.ToChar(Int16.Parse(DigitCode, System.Globalization.NumberStyles.HexNumber));
                         }
                         else
                         {
-                            StigNumber = "06F" + AVal;
-                            AbjadChar += Convert.ToChar(Int16.Parse(StigNumber, System.Globalization.NumberStyles.HexNumber));
+                            DigitCode = "06F" + AVal;
+                            AbjadChar += Convert.ToChar(Int16.Parse(DigitCode, System.Globalization.NumberStyles.HexNumber));
                         }
                         if (AbjadNumber.Length > 1)
                             AbjadNumber = AbjadNumber.Substring(1, AbjadNumber.Length - 1);
@@ -219,15 +219,15 @@ namespace SelveDex.UI
         {
             int SIndex = 0;
             int Verse_No = 1;
-            short rukus_id = 0;
-            short ordinal;
+            short resourceID = 0;
+            short langID;
             int TopLine = 20;
             int LineHeight = 25;
             
             string Bismillah = "";
             string Fauzubillah = "";
             string AlignDir = "Right";
-            string ChapterName = "";
+            string LanguageName = "";
             string FName = "_TORNEVO_IslamicFont";
             // The script selector is 1-based against the RDetail rows, so selector value 1 reads
             // row 0.
@@ -240,15 +240,15 @@ namespace SelveDex.UI
             parScriptDetail.Inlines.Clear();
 
             // Retrieve detail from Script selected
-            rukus_id = RDetail[ScriptIndex, 1] ;
-            ordinal = RDetail[ScriptIndex, 2] ;
-            LoadSuraLangDetail(suraNo, ordinal);
-            ChapterName = LDetail[0, 1];
+            resourceID = RDetail[ScriptIndex, 1] ;
+            langID = RDetail[ScriptIndex, 2] ;
+            LoadSuraLangDetail(suraNo, langID);
+            LanguageName = LDetail[0, 1];
             AlignDir = LDetail[0, 2];
             FName = LDetail[0, 3];
             // LoadVerseContents fills ScriptContents. The verse loop below reads Tverse - Fverse +
             // 1 entries from it, so it must hold at least that many.
-            LoadVerseContents(suraNo, Fverse, Tverse, rukus_id);
+            LoadVerseContents(suraNo, Fverse, Tverse, resourceID);
 
             if (AlignDir == "Right")
                 TopLine = 10;
@@ -298,12 +298,9 @@ namespace SelveDex.UI
                 runS[SIndex] = new Run();
                 // AlterValue writes BracketVal as a side effect, so it must run before BracketVal
                 // is read on the next lines.
-                AlterValue(Verse_No, ChapterName);
+                AlterValue(Verse_No, LanguageName);
                 Verse_No ++;
-                string Val1;
-                Val1 = "";
-                Val1 = ScriptContents[i];
-                runS[SIndex].Text = Val1 + BracketVal;
+                runS[SIndex].Text = ScriptContents[i] + BracketVal;
                 parScriptDetail.Inlines.Add(runS[SIndex]);
             }
             parScriptDetail.FontWeight = FontWeights.Normal;
@@ -333,14 +330,14 @@ namespace SelveDex.UI
         {
             int SIndex = 0;
             int Verse_No = 1;
-            short ordinal;
+            short langID;
             int TopLine = 10;
             int LineHeight = 25;
-            short rukus_id = 0;
+            short resourceID = 0;
             string Bismillah = "";
             string Fauzubillah = "";
             string AlignDir = "Left";
-            string ChapterName = "";
+            string LanguageName = "";
             string FName = "Tahoma";
 
             // Transliteration entries come three positions later in the selector than their
@@ -350,13 +347,13 @@ namespace SelveDex.UI
             Array.Resize(ref runT, 1);
             parTransHeader.Inlines.Clear();
             parTransDetail.Inlines.Clear();
-            rukus_id = RDetail[ScriptIndex, 1] ;
-            ordinal = RDetail[ScriptIndex, 2] ;
-            LoadSuraLangDetail(suraNo, ordinal);
-            ChapterName = LDetail[0, 1];
+            resourceID = RDetail[ScriptIndex, 1] ;
+            langID = RDetail[ScriptIndex, 2] ;
+            LoadSuraLangDetail(suraNo, langID);
+            LanguageName = LDetail[0, 1];
             AlignDir = LDetail[0, 2];
             FName = LDetail[0, 3];
-            LoadVerseContents(suraNo, Fverse, Tverse, rukus_id);
+            LoadVerseContents(suraNo, Fverse, Tverse, resourceID);
             if (AlignDir == "Right")
                 TopLine = 10;
             else
@@ -407,11 +404,8 @@ namespace SelveDex.UI
                 SIndex++;
                 Array.Resize(ref runT, runT.Length + 1);
                 runT[SIndex] = new Run();
-                AlterValue(Verse_No, ChapterName);
-                string Val2;
-                Val2 = "";   
-                Val2 = ScriptContents[i];
-                runT[SIndex].Text = Val2 + BracketVal;
+                AlterValue(Verse_No, LanguageName);
+                runT[SIndex].Text = ScriptContents[i] + BracketVal;
                 Verse_No ++;
                 parTransDetail.Inlines.Add(runT[SIndex]);
             }
