@@ -24,7 +24,7 @@ namespace SelveDex.DataBase.Procedures
         /// Returns a SqlCeCommand object with the following properties:
         /// CommandType = CommandType.Text; 
         /// CommandText = String containing the query
-        private static System.Data.SqlServerCe.SqlCeCommand PrepareSqlServerCommandWPF(bool flag, short resourceTyp)
+        private static System.Data.SqlServerCe.SqlCeCommand PrepareSQLServerCommandWPF(bool flag, short resourceTyp)
         {            
             System.Data.SqlServerCe.SqlCeCommand sqlCommand = new System.Data.SqlServerCe.SqlCeCommand();
             sqlCommand.CommandType = System.Data.CommandType.Text;
@@ -137,7 +137,7 @@ namespace SelveDex.DataBase.Procedures
             // Any other string is used as a server connection.
             if (connectionString.IndexOf(".sdf") > 0)
             {
-                System.Data.SqlServerCe.SqlCeCommand sqlCommand = PrepareSqlServerCommandWPF(flag, resourceTyp);
+                System.Data.SqlServerCe.SqlCeCommand sqlCommand = PrepareSQLServerCommandWPF(flag, resourceTyp);
                 // Fill opens this closed connection and closes it again, so there is no explicit
                 // Open.
                 using (var cn = new System.Data.SqlServerCe.SqlCeConnection(connectionString))

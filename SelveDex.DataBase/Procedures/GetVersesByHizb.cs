@@ -49,7 +49,7 @@ using System.Data.OleDb;
             return sqlCommand;
         }
         #endregion
-        #region Origional sql server fuction
+        #region Original SQL Server Functions
 
         /// <summary>
         ///This function creates and prepares the sqlCommand object to be used when calling the stored procedure GetVersesByHizb.
