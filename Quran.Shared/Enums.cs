@@ -23,7 +23,7 @@ namespace Quran.Shared
             Unknown = -1,
             
             /// <summary>
-            /// Desktop environment with full UI and full database suppport and full control of resources.
+            /// Desktop environment with full UI and full database support and full control of resources.
             /// </summary>
             Desktop = 0,
 
