@@ -33,9 +33,9 @@ namespace SelveDex.DataBase.Procedures
             {
                 ParameterName = "@RETURN_VALUE",
                 SqlDbType = SqlDbType.Int,
-                Precision =(byte)0,
+                Precision = 0,
                 Size = 0,
-                Scale = (byte)0,
+                Scale = 0,
                 SourceColumn = null,
                 Direction = ParameterDirection.ReturnValue
             };

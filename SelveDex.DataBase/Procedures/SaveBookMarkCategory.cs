@@ -40,9 +40,9 @@ namespace SelveDex.DataBase.Procedures
             {
                 ParameterName = "@ID",
                 SqlDbType = SqlDbType.SmallInt,
-                Precision =(byte)0,
+                Precision = 0,
                 Size = 0,
-                Scale = (byte)0,
+                Scale = 0,
                 SourceColumn = null,
                 Direction = ParameterDirection.Input,
                 Value = iD
@@ -54,9 +54,9 @@ namespace SelveDex.DataBase.Procedures
             {
                 ParameterName = "@Title",
                 SqlDbType = SqlDbType.NVarChar,
-                Precision =(byte)0,
+                Precision = 0,
                 Size = 100,
-                Scale = (byte)0,
+                Scale = 0,
                 SourceColumn = null,
                 Direction = ParameterDirection.Input,
                 Value = title
@@ -83,9 +83,9 @@ namespace SelveDex.DataBase.Procedures
             {
                 ParameterName = "@RETURN_VALUE",
                 SqlDbType = SqlDbType.Int,
-                Precision =(byte)0,
+                Precision = 0,
                 Size = 0,
-                Scale = (byte)0,
+                Scale = 0,
                 SourceColumn = null,
                 Direction = ParameterDirection.ReturnValue
             };
@@ -96,9 +96,9 @@ namespace SelveDex.DataBase.Procedures
             {
                 ParameterName = "@ID",
                 SqlDbType = SqlDbType.SmallInt,
-                Precision =(byte)0,
+                Precision = 0,
                 Size = 0,
-                Scale = (byte)0,
+                Scale = 0,
                 SourceColumn = null,
                 Direction = ParameterDirection.Input,
                 Value = iD
@@ -110,9 +110,9 @@ namespace SelveDex.DataBase.Procedures
             {
                 ParameterName = "@Title",
                 SqlDbType = SqlDbType.NVarChar,
-                Precision =(byte)0,
+                Precision = 0,
                 Size = 100,
-                Scale = (byte)0,
+                Scale = 0,
                 SourceColumn = null,
                 Direction = ParameterDirection.Input,
                 Value = title
